@@ -1,0 +1,61 @@
+namespace NorviDor.Printer
+{
+    /// <summary>
+    /// Values are implicit from 0 in declaration order, so FACILITY is 0 and
+    /// PATIENT_BALANCE_HISTORY is 48. Inserting or reordering members shifts the number of every
+    /// later member, while appending at the end keeps existing numbers unchanged. An unassigned
+    /// field of this type reads as FACILITY.
+    /// </summary>
+    public enum REPORT_INFO_TYPE
+    {
+        FACILITY,
+        PATIENT_PROFILE,
+        PHOTO_CONFIRMATION,
+        PATIENT_HISTORY,
+        PACKING_DISPENED,
+        PATIENT_ID,
+        PATIENT_MED_SUMMARY,
+        DOCTOR_ORDER_SHEET,
+        PACKING_CHECKLIST,
+        PATIENT_CHECKING_SHEET,
+        PATIENT_MED_SUMMARY_BY_TYPE,
+        PACKED_SIGNING_HIGHCARE,
+        UNPACKED_SIGNING_HIGHCARE,
+        PRN_SIGNING_HIGHCARE,
+        MRS_SHEET,
+        MRS_MULTI_PATIENT,
+        PACKED_SIGNING_LOWCARE,
+        UNPACKED_SIGNING_LOWCARE,
+        SHORTCOURSE_SIGNING,
+        SINEMET_SIGNING,
+        WARFARIN_SIGNING,
+        INSULIN_SIGNING,
+        INSULIN_TYPE_2_SIGNING,
+        DETAIL_PACKING_CHECKLIST,
+        TWO_HOURLY_SIGNING_SHEET,
+        PACKED_MIXED_SIGNING,
+        UNPACKED_MIXED_SIGNING,
+        PSYCHOTROPIC_DRUG_USAGE,
+        FOIL_SPAK,
+        PACKING_DELIVERY,
+        NEW_RESIDENT_FORM,
+        PHARMACY_ORDER_FORM,
+        RETURNED_MEDICATIONS_FORM,
+        PRACTICOUNT_VPB,
+        PRESCRIBED_MEDS_ADMIN_RECORD,
+        ACTIVE_PATIENT_LIST,
+        PATIENT_MED_CHART_DOCTOR_ORDERS,
+        PACKED_REGULAR_SIGNING_SHEET,
+        UNPACKED_REGULAR_SIGNING_SHEET,
+        FACILITY_MEDICATION_USAGE,
+        IMPORTED_DRUG_NOT_IN_PROFILE,
+        INTERIM_SINGING_SHEET,
+        PRN_MEDICATION_ADMINISTRATION_RECORD,
+        PATIENT_MEDICATION_PROFILE_CWH,
+        PACKED_SIGNING_SHEET_SF,
+        EYE_DROP_MEDIATION_RECORD,
+        UNPACKED_MEDICATION_RECORD,
+        ORDER_EXCEPTION,
+        PATIENT_BALANCE_HISTORY
+    };
+}
