@@ -1,4 +1,4 @@
-using Agent.Utility;
+using Common;
 using Newtonsoft.Json;
 using NLog;
 using System;

@@ -80,10 +80,8 @@ namespace Common
 
                 TextReader reader = File.OpenText(filename);
 
-                var csv = new CsvReader(reader);
-
                 // Ignore the spaces in the column names
-                csv.Configuration.IgnoreHeaderWhiteSpace = true;
+                var csv = new CsvReader(reader, new CsvHelper.Configuration.CsvConfiguration(System.Globalization.CultureInfo.InvariantCulture) { PrepareHeaderForMatch = a => System.Text.RegularExpressions.Regex.Replace(a.Header, "\\s", ""), HeaderValidated = null, MissingFieldFound = null });
 
                 while (csv.Read())
                 {

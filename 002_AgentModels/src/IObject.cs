@@ -1,0 +1,9 @@
+namespace Agent.Models
+{
+    /// <summary>
+    /// Marks the objects the agent exports.
+    /// </summary>
+    public interface IObject
+    {
+    }
+}
