@@ -404,5 +404,15 @@ namespace NorviDor
         public const int DT_DINNER = 2;
         public const int DT_BEDTIME = 3;
 
+        // Column lengths of the mapped text columns
+        public const int VAR_CHAR_12 = 12;
+        public const int VAR_CHAR_32 = 32;
+        public const int VAR_CHAR_50 = 50;
+        public const int VAR_CHAR_100 = 100;
+        public const int VAR_CHAR_200 = 200;
+        public const int VAR_CHAR_250 = 250;
+        public const int VAR_CHAR_255 = 255;
+        public const int VAR_CHAR_512 = 512;
+
     }
 }

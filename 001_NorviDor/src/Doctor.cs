@@ -4,7 +4,6 @@ using System.Collections;
 using Castle.ActiveRecord;
 using NHibernate.Criterion;
 using Common;
-using Common.Controllers;
 
 namespace NorviDor
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Castle.ActiveRecord;
 using NHibernate.Criterion;
 using Common;
-using Common.Controllers;
 
 namespace NorviDor
 {

@@ -5,12 +5,12 @@ using System.Windows.Forms;
 /// Compares ListView rows by the text of one sub-item column, ignoring case, for use as
 /// ListView.ListViewItemSorter.
 /// </summary>
-public class xListViewColumnSorter : IComparer
+public class ListViewColumnSorter : IComparer
 {
     private int ColumnToSort;
     private SortOrder OrderOfSort;
     private CaseInsensitiveComparer ObjectCompare;
-    public xListViewColumnSorter()
+    public ListViewColumnSorter()
     {
         ColumnToSort = 0;
         OrderOfSort = SortOrder.None;

@@ -1291,7 +1291,7 @@ ORDER BY MicromedexAllergyConditions.Description;", pnumber);
 
         public static string GetCompanyWorkingFolder()
         {
-            string folder = string.Format(@"{0}\{1}", Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), Application.CompanyName);
+            string folder = string.Format(@"{0}\{1}", System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData), Application.CompanyName);
             return folder;
         }
 
@@ -1450,7 +1450,7 @@ ORDER BY MicromedexAllergyConditions.Description;", pnumber);
                 {
 
                     String akey = node.Attributes["key"].Value;
-                    if (database.DatabaseType.Equals(Common.DatabaseType.FIRDEBIRD.ToString(), StringComparison.OrdinalIgnoreCase))
+                    if (database.DatabaseType.Equals(Common.DatabaseType.Firebird.ToString(), StringComparison.OrdinalIgnoreCase))
                     {
                         if (akey == "connection.driver_class")
                         {

@@ -42,6 +42,26 @@ namespace Common
             }
             return num;
         }
+
+        public static T MaxValue<T>(this T[] array) where T : IComparable<T>
+        {
+            return System.Linq.Enumerable.Max(array);
+        }
+
+        public static string ToZ(this object value)
+        {
+            return CommUtils.ToZ(value);
+        }
+
+        public static int ToI(this object value)
+        {
+            return CommUtils.ToI(value);
+        }
+
+        public static double ToDouble(this object value)
+        {
+            return CommUtils.ToDouble(value);
+        }
     }
 
     public static class FileUtils

@@ -687,7 +687,7 @@ namespace PPPUpdate
 
                 // Import Medicine File
                 ImportMedicineFile medicineFile = new ImportMedicineFile(userSettings.CybeLixConfigurations, Utils.GetCompanyWorkingFolder());
-                var databaseType = useFirebird ? DatabaseType.Firebird : DatabaseType.SQLServer;
+                var databaseType = useFirebird ? DatabaseType.Firebird : DatabaseType.SQL;
                 if (!medicineFile.HasFileBeenUploaded(DBConnectionString, databaseType))
                 {
                     medicineFile.Import(DBConnectionString, databaseType);

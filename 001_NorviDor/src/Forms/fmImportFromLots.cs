@@ -10,7 +10,6 @@ using NorviDor.Models;
 using FredCollections;
 using Castle.ActiveRecord;
 using System.Data.OleDb;
-using Common.Utils;
 using NLog;
 
 namespace NorviDor.Forms

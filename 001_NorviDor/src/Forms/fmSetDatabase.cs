@@ -536,7 +536,7 @@ namespace NorviDor.Forms
 				if (CheckRequiredValueForSql())
 				{
 					database = new Database();
-					database.DatabaseType = DatabaseType.MicrosoftSql.ToString();
+					database.DatabaseType = DatabaseType.SQL.ToString();
 					database.Server = pDbSqlServer.Text.Trim();
 					database.DatabaseName = pDbSqlDbName.Text.Trim();
 					if (!pDbSqlTrust.Checked)

@@ -1,6 +1,4 @@
 using System;
-using Common.Controllers;
-using NorviDor.Controllers;
 using NorviDor.Models;
 using NHibernate.Criterion;
 using Castle.ActiveRecord;

@@ -158,7 +158,7 @@ namespace NorviDor.Models
 		    // transaction.
 		    if (session != null)
 		    {
-		        session.Transaction.Enlist(cmd);
+		        session.Transaction.Enlist((System.Data.Common.DbCommand)cmd);
 		    }
 		    cmd.ExecuteNonQuery();
 		    cmd.Dispose();

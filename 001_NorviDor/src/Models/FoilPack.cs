@@ -63,7 +63,7 @@ namespace NorviDor.Models
         {
             get
             {
-                if (PackType == FOILPACK_TYPE.MONTHLY)
+                if (PackType == FOILPACK_TYPE.PACKED)
                 {
                     return string.Format("Pack {0}/{1}", PackSequence, TotalPack);
                 }

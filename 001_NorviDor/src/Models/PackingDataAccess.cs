@@ -378,7 +378,7 @@ namespace NorviDor.Models
                 {
                     if (fp.PatientID == p.Id)
                     {
-                        if (fp.PackType == FOILPACK_TYPE.NORMAL) { normalCount++; }
+                        if (fp.PackType == FOILPACK_TYPE.PACKED) { normalCount++; }
                         if (fp.PackType == FOILPACK_TYPE.PRN) { prnCount++; }
                         if (fp.PackType == FOILPACK_TYPE.SHORTCOURSE) { shortcourseCount++; }
                         if (fp.PackType == FOILPACK_TYPE.UNPACKED) { unpackedCount++; }
@@ -393,7 +393,7 @@ namespace NorviDor.Models
                 {
                     if (fp.PatientID == p.Id)
                     {
-                        if (fp.PackType == FOILPACK_TYPE.NORMAL)
+                        if (fp.PackType == FOILPACK_TYPE.PACKED)
                         {
                             fp.PackSequence = normalIndex++;
                             fp.TotalPack = normalCount;
@@ -521,7 +521,7 @@ namespace NorviDor.Models
                 {
                     if (fp.PatientID == p.Id)
                     {
-                        if (fp.PackType == FOILPACK_TYPE.NORMAL) { normalCount++; }
+                        if (fp.PackType == FOILPACK_TYPE.PACKED) { normalCount++; }
                         if (fp.PackType == FOILPACK_TYPE.PRN) { prnCount++; }
                         if (fp.PackType == FOILPACK_TYPE.SHORTCOURSE) { shortcourseCount++; }
                         if (fp.PackType == FOILPACK_TYPE.UNPACKED) { unpackedCount++; }
@@ -536,7 +536,7 @@ namespace NorviDor.Models
                 {
                     if (fp.PatientID == p.Id)
                     {
-                        if (fp.PackType == FOILPACK_TYPE.NORMAL)
+                        if (fp.PackType == FOILPACK_TYPE.PACKED)
                         {
                             fp.PackSequence = normalIndex++;
                             fp.TotalPack = normalCount;

@@ -2,7 +2,7 @@ namespace NorviDor.Objs
 {
     using System;
     using System.Data;
-    using Common;
+    using IDbUtils = Common.IDbUtils;
     using System.Data.SqlClient;
     using System.Windows.Forms;
     using FirebirdSql.Data.FirebirdClient;

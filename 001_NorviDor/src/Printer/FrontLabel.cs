@@ -3,7 +3,7 @@ namespace NorviDor.Printer
     using System.Text;
     using System.Linq;
     using System.Collections.Generic;
-    using Common;
+    using static Common.Extensions;
     using MelriMex;
     using System.Drawing;
     using System;

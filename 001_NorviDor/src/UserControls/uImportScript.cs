@@ -226,7 +226,7 @@ namespace NorviDor.UserControls
                     {
                         string scriptid = Utils.ToZ(r, "srxno");
                         //remove scripts marked as ceased
-                        if (VPB_History.HasScriptImported(scriptid) || ScriptTracking.HasScriptMarkedAsCeased(Common.Utils.ToI(scriptid)))
+                        if (VPB_History.HasScriptImported(scriptid) || ScriptTracking.HasScriptMarkedAsCeased(Common.CommUtils.ToI(scriptid)))
                         {
                             // Insert at position 0 keeps the list in descending index order, which
                             // the removal loop after this one depends on.
