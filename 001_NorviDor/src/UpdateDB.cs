@@ -358,7 +358,7 @@ namespace NorviDor
                     // ToLower applies to the whole path and Replace hits every ".sql" in it, so
                     // "C:\App.sql.d\x.sql" becomes "c:\app.applied.d\x.applied". The file would
                     // then be moved into a folder that does not exist.
-                    string newFile = file.ToLower().Replace(".sql", ".applied");
+                    string newFile = Path.ChangeExtension(file, ".applied");
                     // File.Move fails if the target exists, so any stale .applied file is removed
                     // first. File.Delete does nothing when the file is missing.
                     System.IO.File.Delete(newFile);
@@ -369,7 +369,7 @@ namespace NorviDor
                 }
                 else
                 {
-                    string errFile = file.ToLower().Replace(".sql", ".error");
+                    string errFile = Path.ChangeExtension(file, ".error");
                     System.IO.File.WriteAllText(errFile, String.Format("{0}\n{1}", script, res));
                     FB_DBUtils.AddFailed(file, res, conn);
                 }

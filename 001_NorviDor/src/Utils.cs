@@ -30,7 +30,7 @@ using System.Xml;
 
 namespace NorviDor
 {
-    public class Utils
+    public static class Utils
     {
         internal static string CreateView(DbProviderFactory fact, DbConnection conn, string tableName, System.Windows.Forms.DataGridView dg)
         {
@@ -98,7 +98,7 @@ namespace NorviDor
             return ses.Connection;
         }
 
-        internal static string ToZ(System.Object value)
+        internal static string ToZ(this System.Object value)
         {
             string s = "";
             try
@@ -148,7 +148,7 @@ namespace NorviDor
             return s;
         }
 
-        public static string ToZ(System.Data.DataRow r, string fld)
+        public static string ToZ(this System.Data.DataRow r, string fld)
         {
             if (!r.Table.Columns.Contains(fld))
                 return "";
@@ -161,7 +161,7 @@ namespace NorviDor
             return s;
         }
 
-        public static bool ToBool(System.Data.DataRow r, string fld)
+        public static bool ToBool(this System.Data.DataRow r, string fld)
         {
             bool n = false;
             if (!r.Table.Columns.Contains(fld))
@@ -210,7 +210,7 @@ namespace NorviDor
             return s;
         }
 
-        public static DateTime ToDT(System.Data.DataRow r, string fld)
+        public static DateTime ToDT(this System.Data.DataRow r, string fld)
         {
             DateTime d = new DateTime(1899, 12, 30);
             if (!r.Table.Columns.Contains(fld))
@@ -268,7 +268,7 @@ namespace NorviDor
                 return s;
         }
 
-        public static double ToD(System.Data.DataRow r, string fld)
+        public static double ToD(this System.Data.DataRow r, string fld)
         {
             double n = 0;
             if (!r.Table.Columns.Contains(fld))
@@ -294,7 +294,7 @@ namespace NorviDor
             return n;
         }
 
-        public static int ToI(System.Data.DataRow r, string fld)
+        public static int ToI(this System.Data.DataRow r, string fld)
         {
             int n = 0;
             if (!r.Table.Columns.Contains(fld))
@@ -355,7 +355,7 @@ namespace NorviDor
             return n;
         }
 
-        internal static int ToI(System.Object value)
+        internal static int ToI(this System.Object value)
         {
             int n = 0;
             try
@@ -377,7 +377,7 @@ namespace NorviDor
             return n;
         }
 
-        internal static bool ToBool(System.Object value)
+        internal static bool ToBool(this System.Object value)
         {
             bool b = false;
             try
@@ -423,7 +423,7 @@ namespace NorviDor
             return d;
         }
 
-        internal static double toD(object p)
+        internal static double toD(this object p)
         {
             double d = 0;
             try
@@ -526,12 +526,12 @@ namespace NorviDor
             return success;
         }
 
-        public static DateTime ToEndOfDay(DateTime dt)
+        public static DateTime ToEndOfDay(this DateTime dt)
         {
             return new DateTime(dt.Year, dt.Month, dt.Day, 23, 59, 59);
         }
 
-        public static DateTime ToStartOfDay(DateTime dt)
+        public static DateTime ToStartOfDay(this DateTime dt)
         {
             return new DateTime(dt.Year, dt.Month, dt.Day, 0, 0, 0);
         }

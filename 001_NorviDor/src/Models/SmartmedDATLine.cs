@@ -564,4 +564,15 @@ namespace NorviDor.Models
             return s;
         }
     }
+
+    internal static class QuantityText
+    {
+        /// <summary>
+        /// A quantity as text with two decimal places, e.g. 1.5 gives "1.50".
+        /// </summary>
+        internal static string ToZ(this double value)
+        {
+            return value.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture);
+        }
+    }
 }

@@ -285,7 +285,7 @@ namespace PPPUpdate.Models
                     result++;
 
                     //remove .sql
-                    string file2 = file.ToLower().Replace(".sql", ".applied");
+                    string file2 = Path.ChangeExtension(file, ".applied");
                     
                     // Clears any earlier .applied copy so the move does not fail on an existing
                     // target.
@@ -300,7 +300,7 @@ namespace PPPUpdate.Models
 			    {
                     // The .sql file is kept, so a failed script runs again next time. The .error
                     // file is overwritten with the script text and then the error.
-                    string file2 = file.ToLower().Replace(".sql", ".error");
+                    string file2 = Path.ChangeExtension(file, ".error");
                     System.IO.File.WriteAllText(file2,  string.Format("{0}\n{1}", stmt, err));
                     FB_DBUtils.AddFailed(file, err, conn);
                 }

@@ -1,0 +1,5 @@
+CREATE TABLE UpdateLog (
+    FileName VARCHAR(255),
+    FileTimestamp DATETIME,
+    tsUpdated DATETIME
+);

@@ -1,0 +1,3 @@
+CREATE TABLE hibernate_unique_key (
+    next_hi INTEGER
+)

@@ -1,0 +1,1 @@
+CREATE SEQUENCE hibernate_sequence

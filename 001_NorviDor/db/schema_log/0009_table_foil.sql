@@ -1,0 +1,20 @@
+CREATE TABLE Foil (
+    foilId INTEGER NOT NULL,
+    Comment VARCHAR(255),
+    Cycle VARCHAR(255),
+    Status SMALLINT,
+    Heading1 VARCHAR(32),
+    Heading2 VARCHAR(32),
+    Heading3 VARCHAR(32),
+    Heading4 VARCHAR(32),
+    Heading5 VARCHAR(32),
+    Heading6 VARCHAR(32),
+    Heading7 VARCHAR(32),
+    Heading8 VARCHAR(32),
+    Alert VARCHAR(250),
+    Label VARCHAR(32),
+    FoilType VARCHAR(1),
+    PackType VARCHAR(1),
+    patId INTEGER,
+    PRIMARY KEY (foilId)
+)

@@ -1,0 +1,22 @@
+CREATE TABLE zProdDat (
+    Id INTEGER NOT NULL,
+    Mancode INTEGER,
+    Cmpcode INTEGER,
+    Name VARCHAR(255),
+    Compisition BLOB SUB_TYPE 1,
+    Description BLOB SUB_TYPE 1,
+    Actions BLOB SUB_TYPE 1,
+    Indications BLOB SUB_TYPE 1,
+    Contraindications BLOB SUB_TYPE 1,
+    Warnings BLOB SUB_TYPE 1,
+    Precautions BLOB SUB_TYPE 1,
+    Adversereactions BLOB SUB_TYPE 1,
+    Interactions BLOB SUB_TYPE 1,
+    Overdosages BLOB SUB_TYPE 1,
+    Dosageadmin BLOB SUB_TYPE 1,
+    Directions BLOB SUB_TYPE 1,
+    Presentation BLOB SUB_TYPE 1,
+    Storage BLOB SUB_TYPE 1,
+    Schedule BLOB SUB_TYPE 1,
+    PRIMARY KEY (Id)
+)

@@ -1,0 +1,6 @@
+CREATE TABLE GmMan (
+    Id INTEGER NOT NULL,
+    Mancode INTEGER,
+    Gencode INTEGER,
+    PRIMARY KEY (Id)
+)

@@ -1,0 +1,16 @@
+CREATE TABLE MedChangeHistory (
+    histId INTEGER NOT NULL,
+    hist_patId INTEGER,
+    Dcode VARCHAR(255),
+    Dname VARCHAR(255),
+    Altname VARCHAR(255),
+    ModDate TIMESTAMP,
+    State VARCHAR(255),
+    FoilLabel VARCHAR(255),
+    OLD_VALUE VARCHAR(255),
+    NEW_VALUE VARCHAR(255),
+    PRESCRIPTION_ID INTEGER,
+    USER_COMMENT VARCHAR(255),
+    USER_ID INTEGER,
+    PRIMARY KEY (histId)
+)

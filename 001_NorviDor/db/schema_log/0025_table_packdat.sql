@@ -1,0 +1,7 @@
+CREATE TABLE PackDat (
+    Id INTEGER NOT NULL,
+    Productcode INTEGER,
+    Formcode INTEGER,
+    Packcode INTEGER,
+    PRIMARY KEY (Id)
+)

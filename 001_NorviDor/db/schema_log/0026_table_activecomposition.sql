@@ -1,0 +1,21 @@
+CREATE TABLE ActiveComposition (
+    Id INTEGER NOT NULL,
+    Productcode INTEGER,
+    Formcode INTEGER,
+    Packcode INTEGER,
+    Itemcode INTEGER,
+    AcSort INTEGER,
+    Genericcode INTEGER,
+    AsGenericcode INTEGER,
+    Strength VARCHAR(20),
+    NominalStrength VARCHAR(30),
+    MaxStrength VARCHAR(50),
+    StrengthUnitcode VARCHAR(50),
+    PerVolume VARCHAR(50),
+    PerVolumnUnitcode VARCHAR(50),
+    AdditionalInfo VARCHAR(50),
+    AsNominalStrength VARCHAR(50),
+    AsStrengthUnitcode VARCHAR(50),
+    AsAdditionalInfo VARCHAR(60),
+    PRIMARY KEY (Id)
+)

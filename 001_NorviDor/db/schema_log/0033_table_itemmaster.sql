@@ -1,0 +1,8 @@
+CREATE TABLE ItemMaster (
+    Id INTEGER NOT NULL,
+    ProdCode VARCHAR(32),
+    ProdName VARCHAR(200),
+    QtyPrinted INTEGER,
+    DateLastPrint TIMESTAMP,
+    PRIMARY KEY (Id)
+)

@@ -1,0 +1,7 @@
+CREATE TABLE DrugAPN (
+    ID INTEGER NOT NULL,
+    DrugCode VARCHAR(255),
+    DrugAPN VARCHAR(50),
+    drug_id INTEGER,
+    PRIMARY KEY (ID)
+)

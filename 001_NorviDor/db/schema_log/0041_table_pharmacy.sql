@@ -1,0 +1,10 @@
+CREATE TABLE Pharmacy (
+    ID INTEGER NOT NULL,
+    Name VARCHAR(250),
+    Phone VARCHAR(20),
+    PHARMACY_ID VARCHAR(4),
+    APPROVAL_NUMBER VARCHAR(100),
+    TorlarixCountLicenceKey VARCHAR(50),
+    Address VARCHAR(1024),
+    PRIMARY KEY (ID)
+)

@@ -1,0 +1,4 @@
+CREATE TABLE drug_group_code (
+    group_id INTEGER,
+    drug_code VARCHAR(255)
+)

@@ -1,0 +1,20 @@
+CREATE TABLE MIMSDrug (
+    Id INTEGER NOT NULL,
+    Brand VARCHAR(255),
+    UseIndications VARCHAR(255),
+    Precautions VARCHAR(255),
+    Productcode VARCHAR(255),
+    Mancode VARCHAR(255),
+    Productname VARCHAR(255),
+    Form VARCHAR(255),
+    Compabbrev VARCHAR(255),
+    Gencode VARCHAR(255),
+    Tfgeneric VARCHAR(255),
+    Nominalstrength VARCHAR(255),
+    Strengthunitcode VARCHAR(255),
+    Formcode INTEGER,
+    Packcode INTEGER,
+    Itemcode INTEGER,
+    Acsort INTEGER,
+    PRIMARY KEY (Id)
+)

@@ -1,0 +1,1 @@
+INSERT INTO Roles (ROLE_ID, ROLE_NAME) VALUES (1, 'Administrator')
