@@ -1,5 +1,4 @@
 using System;
-using Syncfusion.Windows.Forms.Grid.Grouping;
 using Castle.ActiveRecord;
 using NHibernate.Criterion;
 using NLog;

@@ -7,7 +7,6 @@ using Castle.ActiveRecord;
 using NLog;
 using NorviDor.Models;
 using NorviDor.Reports;
-using Syncfusion.Windows.Forms.Grid.Grouping;
 using Syncfusion.Windows.Forms.Tools;
 
 namespace NorviDor

@@ -4,8 +4,6 @@ using System.Data.OleDb;
 using System.Xml.Serialization;
 using System.Data;
 using Castle.ActiveRecord;
-using Syncfusion.Windows.Forms.Grid.Grouping;
-using Syncfusion.Windows.Forms.Grid;
 using NLog;
 using NorviDor.Models;
 

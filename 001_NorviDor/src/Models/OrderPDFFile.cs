@@ -7,7 +7,6 @@ using System.Data;
 using Syncfusion.DocIO.DLS;
 using Syncfusion.DocToPDFConverter;
 using Syncfusion.Windows.Forms;
-using Syncfusion.Windows.Forms.Grid.Grouping;
 using Syncfusion.Pdf;
 using NLog;
 
