@@ -6,6 +6,7 @@ using CrystalDecisions.CrystalReports.Engine;
 using System.Data;//PRO-332
 using System.Data.SQLite;
 using Common;
+using NorviDor.Models;
 using System.Windows.Forms; 
 namespace NorviDor
 {
