@@ -181,7 +181,7 @@ namespace NorviDor
         /// layout font code.
         /// </summary>
         public static void DrawStringY(Graphics cb, List<PointObj> points, String keyname,
-            String text, int i, int j, float hy, Font _font)
+            String text, int i, int j, float hy, Font _font = null)
         {
             // An unknown key leaves the name-only probe, drawing at its default position.
             PointObj po = new PointObj(keyname);

@@ -120,8 +120,8 @@ namespace NorviDor
         public int CompareTo(object obj)
         {
             var a = (PatientData)obj;
-            int thisNo = a.Room.ToN();
-            int destNo = this.Room.ToN();
+            int thisNo = Utils.ToN(a.Room);
+            int destNo = Utils.ToN(this.Room);
 
             if (thisNo > destNo)
             {

@@ -266,7 +266,7 @@ namespace NorviDor
         {
             get
             {
-                return Consts.URL_PRACTICARE_API;
+                return Consts.URL_BELBEVEX_API;
             }
         }
 

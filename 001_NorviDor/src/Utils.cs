@@ -1471,7 +1471,7 @@ ORDER BY MicromedexAllergyConditions.Description;", pnumber);
                         if (akey == "connection.connection_string")
                         {
                             node.Attributes.Remove(node.Attributes["value"]);
-                            conStr = string.Format("Server={0};Port={1};Database={2}\\{3};User={4};password={5};ServerType=[MULTIUSER];Pooling=false",
+                            conStr = string.Format("Server={0};Port={1};Database={2}/{3};User={4};password={5};ServerType=1;ClientLibrary=libfbclient.so.2;Pooling=false",
                                     database.Server,
                                     database.Port,
                                     database.DatabasePath.TrimEnd(new char[] { '\\' }),
@@ -1546,17 +1546,21 @@ ORDER BY MicromedexAllergyConditions.Description;", pnumber);
             }
         }
 
+        // The updater processes this program started; only these are ended by ShutdownUpdater.
+        private static readonly List<System.Diagnostics.Process> updaters = new List<System.Diagnostics.Process>();
+
         internal static string startupUpdater(bool createdByClient)
         {
             if (!createdByClient)
             {
                 System.Diagnostics.Process ps = new System.Diagnostics.Process();
                 string s1 = Application.StartupPath;
-                ps.StartInfo.FileName = string.Format(@"{0}\{1}", s1, "pppupdate.exe");
+                ps.StartInfo.FileName = Path.Combine(s1, "pppupdate.exe");
                 ps.StartInfo.WorkingDirectory = string.Format(@"{0}", s1);
                 ps.StartInfo.WindowStyle = System.Diagnostics.ProcessWindowStyle.Normal;
                 if (!File.Exists(ps.StartInfo.FileName)) return "";
                 ps.Start();
+                updaters.Add(ps);
                 return ps.ProcessName;
             }
             return "";
@@ -1592,19 +1596,50 @@ ORDER BY MicromedexAllergyConditions.Description;", pnumber);
             {
                 if (!string.IsNullOrEmpty(pppUpdateProcName))
                 {
-                    System.Diagnostics.Process[] ps = System.Diagnostics.Process.GetProcessesByName(pppUpdateProcName);
-                    if (ps != null)
+                    foreach (System.Diagnostics.Process p in updaters)
                     {
-                        foreach (System.Diagnostics.Process p in ps)
-                        {
-                            p.Kill();
-                        }
+                        if (!p.HasExited) p.Kill();
                     }
+                    updaters.Clear();
                 }
             }
             catch (Exception e)
             {
                 logger.Error(e.Message);
+            }
+        }
+
+        internal static bool CheckFBConnection(string connectionString)
+        {
+            try
+            {
+                using (var conn = new FirebirdSql.Data.FirebirdClient.FbConnection(connectionString))
+                {
+                    conn.Open();
+                }
+                return true;
+            }
+            catch (Exception ex)
+            {
+                logger.Error(ex.Message);
+                return false;
+            }
+        }
+
+        internal static bool CheckSqlConnection(string connectionString)
+        {
+            try
+            {
+                using (var conn = new System.Data.SqlClient.SqlConnection(connectionString))
+                {
+                    conn.Open();
+                }
+                return true;
+            }
+            catch (Exception ex)
+            {
+                logger.Error(ex.Message);
+                return false;
             }
         }
 

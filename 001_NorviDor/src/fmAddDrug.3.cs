@@ -107,7 +107,7 @@ namespace NorviDor
                     // name and generic name so later lookups by code succeed.
                     Drug d = Drug.FindByCode2(code);
                     if (d == null) {
-                        d = new HealthDataModel.Drug();
+                        d = new NorviDor.Drug();
                         d.Code = code;
                         d.Name = ps.Name;
                         d.Genname = ps.Genname;
@@ -386,7 +386,7 @@ Script.MultiDrugID = MultiDrug.MultiDrugID)
                     // created, and a drug record is saved from the current field values so the
                     // code can be resolved later.
                     pCode.Text = findNextDrugCode();
-                    HealthDataModel.Drug t = new HealthDataModel.Drug();
+                    NorviDor.Drug t = new NorviDor.Drug();
                     t.Code = pCode.Text;
                     t.Status = Consts.FRED_DATA;
                     t.Name = pDrug.Text;

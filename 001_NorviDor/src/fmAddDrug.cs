@@ -11,6 +11,9 @@ using Syncfusion.Windows.Forms.Tools;
 
 namespace NorviDor
 {
+    /// <summary>
+    /// Add Drug screen
+    /// </summary>
     public partial class fmAddDrug : Syncfusion.Windows.Forms.MetroForm
     {
         #region variables
@@ -211,6 +214,9 @@ namespace NorviDor
 
         public bool hasMedicationProfileUpdated { get; set; }
 
+        /// <summary>
+        /// The logger for this form
+        /// </summary>
         private static Logger log = LogManager.GetCurrentClassLogger();
 
         #region Properties

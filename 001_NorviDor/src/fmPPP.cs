@@ -141,6 +141,7 @@ namespace NorviDor
                     CaptionImages.FindByName("pPPPLogoTop").Location = new Point(20, 8);
                 }
 
+                checkRequestToRestoreDB();
                 var isDbExists = Utils.InitDatabase(false);
                 if (!isDbExists)
                 {

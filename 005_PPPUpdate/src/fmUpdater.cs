@@ -75,13 +75,13 @@ namespace PPPUpdate
 
                 if (useFirebird)
                 {
-                    DBConnectionString = UpdateDB.GetFBConnectionString();
+                    DBConnectionString = Models.UpdateDB.GetFBConnectionString();
                     bDataMigration.Visible = true;
                 }
                 else
                 {
                     bDataMigration.Visible = false;
-                    DBConnectionString = UpdateDB.GetSQLConnectionString();
+                    DBConnectionString = Models.UpdateDB.GetSQLConnectionString();
                 }
 
                 logger.Trace("startig PPPpdate");
@@ -767,7 +767,7 @@ namespace PPPUpdate
 
                     if (fbConnectionReady)
                     {
-                        new UpdateDB(userSettings, Application.StartupPath, false, sqlConnString);
+                        new Models.UpdateDB(userSettings, Application.StartupPath, false, sqlConnString);
                         var migration = new DataMigration(fbConnString, sqlConnString, pSkipDrugTable.Checked);
                         migration.CopyData(this);
                     }
@@ -857,7 +857,7 @@ namespace PPPUpdate
         {
             try
             {
-                new UpdateDB(userSettings, Application.StartupPath, false, sqlConnString);
+                new Models.UpdateDB(userSettings, Application.StartupPath, false, sqlConnString);
                 var migration = new MigrateDB(fbConnString, sqlConnString);
 
                 pMigrateStatus.Step = 1;

@@ -539,7 +539,7 @@ namespace NorviDor.Forms
             // FmUserRole
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(7F, 15F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.BorderColor = System.Drawing.Color.SlateBlue;
             this.BorderThickness = 4;
             this.CaptionBarColor = System.Drawing.Color.SlateBlue;

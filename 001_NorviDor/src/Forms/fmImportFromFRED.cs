@@ -110,8 +110,8 @@ namespace NorviDor.Forms
             }
 
             this.cbFacilities.Items.Clear();
-            NorviDor.Models.Facility[] list = NorviDor.Models.Facility.FindAll();
-            foreach (NorviDor.Models.Facility f in list)
+            NorviDor.Facility[] list = NorviDor.Facility.FindAll();
+            foreach (NorviDor.Facility f in list)
             {
                 this.cbFacilities.Items.Add(f);
             }

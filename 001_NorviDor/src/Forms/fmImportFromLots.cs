@@ -7,7 +7,6 @@ using System.Linq;
 using System.Windows.Forms;
 using Syncfusion.Windows.Forms;
 using NorviDor.Models;
-using FredCollections;
 using Castle.ActiveRecord;
 using System.Data.OleDb;
 using NLog;

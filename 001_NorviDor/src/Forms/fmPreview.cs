@@ -221,7 +221,7 @@ namespace NorviDor.Forms {
             // those methods calls InitializeComponent itself.
             if (reportConfiguration.ReportType == REPORT_INFO_TYPE.PATIENT_CHECKING_SHEET)
                 printPatientCheckSheet(reportConfiguration);
-            else if (reportConfiguration.ReportType == REPORT_INFO_TYPE.PATIENT_MEDICATION_PROFILE_MIMEZA)
+            else if (reportConfiguration.ReportType == REPORT_INFO_TYPE.PATIENT_MEDICATION_PROFILE_CWH)
                 printPatientMedicationProfileMIMEZA(reportConfiguration);
             else if (reportConfiguration.ReportType == REPORT_INFO_TYPE.EYE_DROP_MEDIATION_RECORD
                 || reportConfiguration.ReportType == REPORT_INFO_TYPE.UNPACKED_MEDICATION_RECORD)
@@ -466,7 +466,7 @@ namespace NorviDor.Forms {
             doReport1(ds, printerName, rType, OddEvenWeek, false, "", false);
         }
 
-        public fmPreview(dsMedProfile ds, string printerName, REPORT_INFO_TYPE rType, int OddEvenWeek, bool isPortrait, bool isForUnpacked)
+        public fmPreview(dsMedProfile ds, string printerName, REPORT_INFO_TYPE rType, int OddEvenWeek, bool isPortrait, bool isForUnpacked = false)
         {
             doReport1(ds, printerName, rType, OddEvenWeek, isPortrait, "", isForUnpacked);
         }

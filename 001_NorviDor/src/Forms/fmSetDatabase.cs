@@ -592,7 +592,7 @@ namespace NorviDor.Forms
 				// The path is joined the same way SetDatabase stores it. Pooling=false means
 				// disposing the connection closes the physical link instead of leaving it in a
 				// pool.
-				string dbMsg = $"Server={pDbFbServer.Text.Trim()};Port={pDbFbPort.Text.Trim()};Database={pDbFbPath.Text.Trim().TrimEnd('\\')}\\{pDbFbDbName.Text.Trim()};User={pDbFbUserName.Text.Trim()};password={pDbFbPassword.Text.Trim()};ServerType=0;Pooling=false";
+				string dbMsg = $"Server={pDbFbServer.Text.Trim()};Port={pDbFbPort.Text.Trim()};Database={pDbFbPath.Text.Trim().TrimEnd('\\')}/{pDbFbDbName.Text.Trim()};User={pDbFbUserName.Text.Trim()};password={pDbFbPassword.Text.Trim()};ServerType=1;ClientLibrary=libfbclient.so.2;Pooling=false";
 				System.Data.IDbConnection connectionSql = new FirebirdSql.Data.FirebirdClient.FbConnection(dbMsg);
 				try
 				{

@@ -22,7 +22,7 @@ namespace NorviDor.Models
         public static string GenerateReport(UserSettings userSettings, SmartmedDATFile datfile, SachetOrder order)
         {
             // The relative path resolves against the current working directory.
-            string templatefile = @"templates\CheckDispatchRecord.docx";
+            string templatefile = @".\templates\CheckDispatchRecord.docx";
             if (!File.Exists(templatefile))
             {
                 logger.Error("missing {0}", templatefile);

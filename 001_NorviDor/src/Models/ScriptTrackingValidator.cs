@@ -41,8 +41,12 @@ namespace NorviDor.Models
             // The connection string takes its folder from the static fmPPP.userSettings, not from
             // the settings passed to the constructor.
             string strDatabase = string.Format("Provider=VFPOLEDB.1;Data Source={0};Collating Sequence=machine;", fmPPP.userSettings.FredDataBaseFolder);
-            conn = new OleDbConnection(strDatabase);
-            conn.Open();
+            // Only a FRED link opens the FRED tables here; the Lots half opens its own database.
+            if (userSettings.IsLinkedToFred)
+            {
+                conn = new OleDbConnection(strDatabase);
+                conn.Open();
+            }
 
             List<ScriptTracking> changedScripts = new List<ScriptTracking>();
             Dictionary<int, ScriptTracking> usedPatients = new Dictionary<int, ScriptTracking>();

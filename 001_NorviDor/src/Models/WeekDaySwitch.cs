@@ -11,7 +11,7 @@ namespace NorviDor.Models
     {
         private DateTime packDate = default(DateTime);
         private DateTime drugStartDate = default(DateTime);
-        private AdminFrequency.Frequency freq = AdminFrequency.Frequency.NULL;
+        private AdminFrequency.Frequency freq = AdminFrequency.Frequency.NOT_SET;
 
         public WeekdaySwitch(DateTime _packDate, DateTime _drugStartDate, AdminFrequency.Frequency _freq)
         {

@@ -19,6 +19,7 @@ namespace NorviDor.Printer
 		private string frequency;
 		public List<Prescription> Unpacked;
 		public int dosetime;
+        public enum Freq { ALL = Consts.DT_ALL, PRN = Consts.DT_PRN }
 
         public bool SortByRoom { get; set; }
 

@@ -38,7 +38,7 @@ namespace NorviDor.Printer
         /// </summary>
         internal void AddItem(Consts.DOSETIME doseTime, Prescription p)
         {
-            if (doseTime == Consts.DOSETIME.BEFORE_BREAKFAST)
+            if (doseTime == Consts.DOSETIME.BREAKFAST)
             {
                 dose1.Add(p);
             }

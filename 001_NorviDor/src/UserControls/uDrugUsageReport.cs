@@ -180,15 +180,15 @@ namespace NorviDor.UserControls
                                     if (foil.Status)
                                     {
                                         int pIdx = 0;
-                                        foreach (Models.Prescription pre in foil.Prescriptions)
+                                        foreach (Prescription pre in foil.Prescriptions)
                                         {
                                             if (!pre.hasExpiredOrCeased)
                                             {
                                                 pIdx++;
-                                                Models.Drug d;
+                                                Drug d;
                                                 if (pre.DrugCode != "")
                                                 {
-                                                    d = Models.Drug.FindByCode2(pre.DrugCode);
+                                                    d = Drug.FindByCode2(pre.DrugCode);
                                                 }
                                                 if (pre.IsCeased == false)
                                                 {
@@ -288,7 +288,7 @@ namespace NorviDor.UserControls
             crystalReportViewer1.ReportSource = eDispense;
             // The printer name comes from the combo text, which is empty if no installed printer
             // matched.
-            eDispense.PrintOptions.PaperSize = PaperSize.PaperA4;
+            eDispense.PrintOptions.PaperSize = CrystalDecisions.Shared.PaperSize.PaperA4;
             eDispense.PrintOptions.PrinterName = cbPrinters.Text;
 
             
@@ -359,15 +359,15 @@ namespace NorviDor.UserControls
                                     if (foil.Status)
                                     {
                                         int pIdx = 0;
-                                        foreach (Models.Prescription pre in foil.Prescriptions)
+                                        foreach (Prescription pre in foil.Prescriptions)
                                         {
                                             if (!pre.hasExpiredOrCeased)
                                             {
                                                 pIdx++;
-                                                Models.Drug d;
+                                                Drug d;
                                                 if (pre.DrugCode != "")
                                                 {
-                                                    d = Models.Drug.FindByCode2(pre.DrugCode);
+                                                    d = Drug.FindByCode2(pre.DrugCode);
                                                 }
                                                 if (pre.IsCeased == false)
                                                 {
@@ -447,7 +447,7 @@ namespace NorviDor.UserControls
             c.SetParameterValue("title", t);
             c.SetParameterValue("dateRanges", dateRange); 
             crystalReportViewer1.ReportSource = c;
-            c.PrintOptions.PaperSize = PaperSize.PaperA4;
+            c.PrintOptions.PaperSize = CrystalDecisions.Shared.PaperSize.PaperA4;
             c.PrintOptions.PrinterName = cbPrinters.Text;
         }
     }

@@ -4,7 +4,6 @@ using Syncfusion.Windows.Forms.Tools;
 using Syncfusion.Windows.Forms;
 using System.Drawing;
 using System.Windows.Forms;
-using NHibernate.Expression;
 using FredServices;
 using System.Data.OleDb;
 using HealthDataModel;

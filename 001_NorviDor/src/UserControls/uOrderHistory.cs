@@ -5,7 +5,6 @@ using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
-using FredLib.BusinessLogic;
 using Newtonsoft.Json;
 using PermissionControl;
 using NorviDor.Models;

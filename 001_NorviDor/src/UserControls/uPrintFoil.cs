@@ -938,8 +938,8 @@ namespace NorviDor.UserControls
                                     string textPninfo = String.Format("-{0}-{1}-", foil.Patient.Id, foil.Id);
                                     if (dbStrings.Contains(textPninfo))
                                     {
-                                        List<Models.SpakFoil> newPacks = new List<Models.SpakFoil>();
-                                        Models.SpakFoil newpack = new Models.SpakFoil(pat, foil.Id, 1);
+                                        List<SpakFoil> newPacks = new List<SpakFoil>();
+                                        SpakFoil newpack = new SpakFoil(pat, foil.Id, 1);
                                         newpack.Foil = foil;
                                         newPacks.Add(newpack);
                                         foreach (Prescription p in foil.Prescriptions)
@@ -969,7 +969,7 @@ namespace NorviDor.UserControls
                                                 // runs 1, 2, 3 in order.
                                                 if ((newpack.Prescriptions.Count > 0) && (newpack.MaxItemInAllTimeslot > 0) && (newpack.MaxItemInAllTimeslot % itemPerBlister == 0))
                                                 {
-                                                    newpack = new Models.SpakFoil(pat, foil.Id, newPacks.Count + 1);
+                                                    newpack = new SpakFoil(pat, foil.Id, newPacks.Count + 1);
                                                     newpack.Foil = foil;
                                                     newPacks.Add(newpack);
                                                 }
@@ -984,7 +984,7 @@ namespace NorviDor.UserControls
                                         int totalDrugs = 0;
                                         try
                                         {
-                                            foreach (Models.SpakFoil sp in newPacks)
+                                            foreach (SpakFoil sp in newPacks)
                                             {
                                                 foreach (Prescription p in sp.Prescriptions)
                                                 {
@@ -1014,7 +1014,7 @@ namespace NorviDor.UserControls
                                             {
                                                 try
                                                 {
-                                                    foreach (Models.SpakFoil sp in newPacks)
+                                                    foreach (SpakFoil sp in newPacks)
                                                     {
                                                         // The sachet foil key packs the week into the last
                                                         // digit: foil id times 10 plus the 1-based week. For
@@ -1318,7 +1318,7 @@ namespace NorviDor.UserControls
             return pat;
         }
 
-        private int SpakPrepareMedHeader(DataTable tbMed, Patient pat, Models.SpakFoil foil, Prescription p, ref int rowId, ref int drugcount, int numOfWeek)
+        private int SpakPrepareMedHeader(DataTable tbMed, Patient pat, SpakFoil foil, Prescription p, ref int rowId, ref int drugcount, int numOfWeek)
         {
             Drug drug = null;
             // The drug lookup runs before the filters below, so it happens even for prescriptions

@@ -11,8 +11,6 @@ using NorviDor.Objs;
 using Common;
 using PermissionControl;
 using System.Linq;
-using HealthDataModel.Data;
-using NorviDor.Objs.DispatchReports;
 using NorviDor.Printer;
 
 namespace NorviDor.UserControls
@@ -779,8 +777,8 @@ namespace NorviDor.UserControls
             PatientDrugImagePage page = patientDrugImageLabelPages[pageNum];
             // The value based on FrontLabelLeft is passed to page.Print first and the one based on
             // FrontLabelTop second, each with a fixed offset of 15 and 5.
-            float y = NorviDor.fmPPP.userSettings.FrontLabelLeft + 15f;
-            float x = NorviDor.fmPPP.userSettings.FrontLabelTop + 5f;
+            float y = (float)NorviDor.fmPPP.userSettings.FrontLabelLeft + 15f;
+            float x = (float)NorviDor.fmPPP.userSettings.FrontLabelTop + 5f;
             page.Print(ev.Graphics, y, x);
             pageNum++;
             if (pageNum < patientDrugImageLabelPages.Count)
@@ -911,7 +909,7 @@ namespace NorviDor.UserControls
                 //by days
                 if (NorviDor.fmPPP.userSettings.IsToPrintSpecificDayFrontLabel &&
                     AdminFrequency.GetFrequency(pres.Freq) != AdminFrequency.Frequency.NA &&
-                    AdminFrequency.GetFrequency(pres.Freq) != AdminFrequency.Frequency.PRN_0 &&
+                    AdminFrequency.GetFrequency(pres.Freq) != AdminFrequency.Frequency.NOT_SET &&
                     AdminFrequency.GetFrequency(pres.Freq) != AdminFrequency.Frequency.DAILY)
                 {
                     int maxItemPerBlister = Utils.ToI(pMaxItem.Text);
@@ -1036,7 +1034,7 @@ namespace NorviDor.UserControls
                 //by days
                 if (NorviDor.fmPPP.userSettings.IsToPrintSpecificDayFrontLabel && 
                     AdminFrequency.GetFrequency(pres.Freq) != AdminFrequency.Frequency.NA &&
-                    AdminFrequency.GetFrequency(pres.Freq) != AdminFrequency.Frequency.PRN_0 && 
+                    AdminFrequency.GetFrequency(pres.Freq) != AdminFrequency.Frequency.NOT_SET && 
                     AdminFrequency.GetFrequency(pres.Freq) != AdminFrequency.Frequency.DAILY)
                 {
                     int maxItemPerBlister = Utils.ToI(pMaxItem.Text);
@@ -1169,7 +1167,7 @@ namespace NorviDor.UserControls
                 //by days
                 if (NorviDor.fmPPP.userSettings.IsToPrintSpecificDayFrontLabel && 
                     AdminFrequency.GetFrequency(pres.Freq) != AdminFrequency.Frequency.NA &&
-                    AdminFrequency.GetFrequency(pres.Freq) != AdminFrequency.Frequency.PRN_0 &&
+                    AdminFrequency.GetFrequency(pres.Freq) != AdminFrequency.Frequency.NOT_SET &&
                     AdminFrequency.GetFrequency(pres.Freq) != AdminFrequency.Frequency.DAILY) 
                 {
                     int maxItemPerBlister = Utils.ToI(pMaxItem.Text);

@@ -17,7 +17,6 @@ using MelriMex;
 using NorviDor.Forms;
 using NorviDor.Printer;
 using NorviDor.Properties;
-using NorviDor.Models.Sugar;
 
 using NorviDor.Models.Reports;
 

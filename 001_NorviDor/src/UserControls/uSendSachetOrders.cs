@@ -181,7 +181,7 @@ namespace NorviDor.UserControls
                                 pWards.Items.Add(p.Ward);
                         }
 
-                        foreach (var f in p.Foils)
+                        foreach (Foil f in p.Foils)
                         {
                             if (f.Status && f.IsSmartFoil)
                             {
@@ -329,7 +329,7 @@ namespace NorviDor.UserControls
 
         private void checkIfUnexpectedDose(List<Alert> alerts, Facility fac, Foil foil)
         {
-            foreach (var p in foil.Prescriptions)
+            foreach (Prescription p in foil.Prescriptions)
             {
                 if (p.UnexpectedDose)
                 {
@@ -402,7 +402,7 @@ namespace NorviDor.UserControls
         {
             Drug drug;
             int diff;
-            foreach (var p in foil.Prescriptions)
+            foreach (Prescription p in foil.Prescriptions)
             {
                 if (!p.hasExpiredOrCeased && !p.IsUnpacked)
                 {
@@ -416,12 +416,12 @@ namespace NorviDor.UserControls
                         }
                     }
 
-                    if (drug != null && drug.IsSchedule8 && p.S8Drug == (int)Prescription.S8Drugs.None)
+                    if (drug != null && drug.IsSchedule8 && !p.IsS8Drug)
                     {
                         popAlert(alerts, fac, null, foil, p, Alert.ExceptionType.S8_NOT_FLAGGED_AS_PACK_SEPARATELY, Alert.ExceptionCriticility.CRITICAL);
                     }
 
-                    if (drug != null && !drug.IsSchedule8 && p.S8Drug == (int)Prescription.S8Drugs.S8)
+                    if (drug != null && !drug.IsSchedule8 && p.IsS8Drug)
                     {
                         popAlert(alerts, fac, null, foil, p, Alert.ExceptionType.NON_S8_BUT_FLAGGED_AS_S8, Alert.ExceptionCriticility.WARNING);
                     }
@@ -468,7 +468,7 @@ namespace NorviDor.UserControls
         private void checkForUnauthorisedMedicinet(List<Alert> alerts, Facility fac, Foil foil)
         {
             Drug drug;
-            foreach (var p in foil.Prescriptions)
+            foreach (Prescription p in foil.Prescriptions)
             {
                 if (!p.hasExpiredOrCeased && !p.IsUnpacked)
                 {

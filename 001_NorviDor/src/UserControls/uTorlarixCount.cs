@@ -16,18 +16,14 @@ using NHibernate.Criterion;
 using Castle.ActiveRecord;
 
 using NorviDor;
-using MasterDataModel;
 using HealthDataModel;
 using Newtonsoft.Json;
-using NorviDor.Controllers;
 using NorviDor.Forms;
 using NorviDor.Models;
 using FredServices.Manager;
-using NorviDor.Services;
 using FredServices;
 using System.Data.OleDb;
 
-using MasterDataModel.ARModel;
 using VPB4.UserControls;
 
 namespace NorviDor.UserControls

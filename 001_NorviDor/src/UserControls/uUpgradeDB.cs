@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Common;
-using HealthDataModel.NHibernate;
 using NorviDor.Models;
 
 namespace NorviDor.UserControls

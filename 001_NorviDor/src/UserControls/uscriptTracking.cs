@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using NorviDor.Models;
-using NorviDor.MOD;
 using FredServices;
 
 namespace NorviDor.UserControls
@@ -99,8 +98,8 @@ namespace NorviDor.UserControls
                         continue;
 
                     // Each row gets its own script manager to fetch the direction text from the
-                    // external database folder.
-                    using (FredServices.Manager.ScriptManager mgr = new FredServices.Manager.ScriptManager(fmPPP.userSettings.FredDataBaseFolder))
+                    // external database folder; without a FRED link the direction stays blank.
+                    using (FredServices.Manager.ScriptManager mgr = fmPPP.userSettings.IsLinkedToFred ? new FredServices.Manager.ScriptManager(fmPPP.userSettings.FredDataBaseFolder) : null)
                     {
                         ScriptTrackingViewRow row = new ScriptTrackingViewRow();
                         row.TrackingID = a.ID;
@@ -113,7 +112,7 @@ namespace NorviDor.UserControls
                         row.Quantity = a.Quantity;
                         row.NewQuantity = a.NewQuantity;
                         row.Selected = false;
-                        row.Direction = Utils.RemoveRACFIDAndNoises(mgr.GetScriptDirection(a.ScriptNumber));
+                        row.Direction = mgr == null ? "" : Utils.RemoveRACFIDAndNoises(mgr.GetScriptDirection(a.ScriptNumber));
                         row.IsActiveMedOnSameGeneric = row.HasActiveMedOnSameGeneric();
 
                         rows.Add(row);

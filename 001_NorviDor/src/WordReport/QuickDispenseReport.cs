@@ -74,7 +74,7 @@ namespace NorviDor.WordReport
              * return PDF path
              */
 
-            string inputFile = "templates\\QuickDispenseReport.docx";
+            string inputFile = ".\\templates\\QuickDispenseReport.docx";
             // The template path is relative, so it is resolved against the process's current
             // working directory.
             if (!File.Exists(inputFile))

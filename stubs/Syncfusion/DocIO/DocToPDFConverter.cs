@@ -169,9 +169,8 @@ namespace Syncfusion.DocToPDFConverter
         {
             lock (Lock)
             {
+                // A resolver already set (the report stand-in's) maps every family to the same DejaVu faces.
                 if (GlobalFontSettings.FontResolver == null) GlobalFontSettings.FontResolver = new DejaVuFontResolver();
-                else if (!(GlobalFontSettings.FontResolver is DejaVuFontResolver) && GlobalFontSettings.FallbackFontResolver == null)
-                    GlobalFontSettings.FallbackFontResolver = new DejaVuFontResolver();
             }
         }
 

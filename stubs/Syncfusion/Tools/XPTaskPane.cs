@@ -77,7 +77,7 @@ namespace Syncfusion.Windows.Forms.Tools
     {
     }
 
-    public class XPTaskPage : Panel
+    public class XPTaskPage : Panel, ISupportInitialize
     {
         public XPTaskPage()
         {
@@ -89,5 +89,8 @@ namespace Syncfusion.Windows.Forms.Tools
         public XPTaskPage NextPage { get; set; }
         public XPTaskPage PreviousPage { get; set; }
         public string Title { get; set; }
+
+        public void BeginInit() { }
+        public void EndInit() { }
     }
 }

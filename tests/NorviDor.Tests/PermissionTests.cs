@@ -1,0 +1,111 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using NorviDor.Forms;
+using NorviDor.Models;
+using NorviDor.UserControls;
+using PermissionControl;
+using Syncfusion.Windows.Forms.Tools;
+using Xunit;
+
+namespace NorviDor.Tests
+{
+    /// <summary>
+    /// The role editor, the user editor and the product's permission file, on the seeded
+    /// database (role Administrator, user admin) as the logged-in admin of the plain product.
+    /// </summary>
+    public class PermissionTests : IClassFixture<TestDatabase>
+    {
+        public PermissionTests(TestDatabase db)
+        {
+            fmPPP.userSettings = db.Settings;
+            fmPPP.userSettings.CurrentUser = User.FindByUserName("admin");
+            // The program reads Permission\*.json beside the executable, the test host's folder here.
+            string folder = Path.Combine(Application.StartupPath, "Permission");
+            Directory.CreateDirectory(folder);
+            foreach (string f in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Permission")))
+            {
+                File.Copy(f, Path.Combine(folder, Path.GetFileName(f)), true);
+            }
+        }
+
+        private static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true)[0];
+        }
+
+        private static void Click(Control c, string handler)
+        {
+            c.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(c, new object[] { null, EventArgs.Empty });
+        }
+
+        [Fact]
+        public void RoleEditorSavesAnAclThatDisablesTheSwitchedControl()
+        {
+            UserRole role = UserRole.FindByRoleName("Administrator");
+            using (FmUserRole f = new FmUserRole(role, null))
+            {
+                // Everything granted but the Users screen's Delete.
+                foreach (TreeNode form in Find<TreeView>(f, "pAccessControl").Nodes)
+                {
+                    foreach (TreeNode item in form.Nodes)
+                    {
+                        item.Checked = !(form.Text == "Users" && item.Text == "Delete");
+                    }
+                }
+                Click(f, "bnSave_Click");
+                Assert.Equal(DialogResult.OK, f.DialogResult);
+            }
+
+            Assert.Equal(Permission.LoadACL().Forms.Sum(x => x.Controls.Count), RoleACL.AccessControls(role.ID).Length);
+            using (uListUser u = new uListUser(null))
+            {
+                ToolStrip strip = Find<ToolStrip>(u, "toolStrip1");
+                Assert.False(strip.Items["tbDelete"].Enabled);
+                Assert.True(strip.Items["tbAdd"].Enabled);
+            }
+        }
+
+        [Fact]
+        public void UserAddedThroughFmUserIsFoundByUserName()
+        {
+            using (fmUser f = new fmUser(null, null))
+            {
+                Find<TextBox>(f, "txFirstName").Text = "Nora";
+                Find<TextBox>(f, "txLastName").Text = "Nurse";
+                Find<TextBox>(f, "txUserName").Text = "nora";
+                Find<TextBox>(f, "txPassword").Text = "secret";
+                Find<TextBox>(f, "txConfirmPassword").Text = "secret";
+                Find<ComboBox>(f, "cbRole").SelectedIndex = 0;
+                Click(f, "bnSave_Click");
+                Assert.Equal(DialogResult.OK, f.DialogResult);
+            }
+
+            User user = User.FindByUserName("nora");
+            Assert.NotNull(user);
+            Assert.Equal("Administrator", user.Role.RoleName);
+            Assert.True(user.Status);
+        }
+
+        [Fact]
+        public void ReportInfoListsTheProductReportsAndHidesTheOldList()
+        {
+            using (Form host = new Form())
+            {
+                uReportInfo u = new uReportInfo();
+                host.Controls.Add(u);
+                host.Show();
+
+                var reports = new Permission(u, false, false).LoadPermissions().Reports;
+                Assert.Contains(reports, r => r.Name == "pFacilities");
+                XPTaskBarBox box = Find<XPTaskBarBox>(u, "xpReports");
+                Assert.Equal(reports.Select(r => r.Name), box.Items.Cast<XPTaskBarItem>().Select(i => i.Name));
+                Assert.False(Find<Control>(u, "gReports").Visible);
+                Assert.True(box.Visible);
+            }
+        }
+    }
+}

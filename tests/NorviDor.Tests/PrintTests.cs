@@ -1,0 +1,173 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Castle.ActiveRecord;
+using CrystalDecisions.CrystalReports.Engine;
+using CrystalDecisions.Windows.Forms;
+using NorviDor.Forms;
+using NorviDor.UserControls;
+using Syncfusion.Windows.Forms.Tools;
+using Xunit;
+
+namespace NorviDor.Tests
+{
+    /// <summary>
+    /// The print screens print through the CUPS "PDF" queue (tools/printer-setup.sh); each page
+    /// arrives as a PDF in ~/PDF, read back with pdftotext.
+    /// </summary>
+    public class PrintTests : IClassFixture<TestDatabase>
+    {
+        private static readonly string PdfFolder = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
+
+        public PrintTests(TestDatabase db)
+        {
+            fmPPP.userSettings = db.Settings;
+            db.Settings.loadPharmacySetting();
+        }
+
+        /// <summary>A facility with one patient, one foil, a packed and a PRN drug, read back in a
+        /// session scope the caller opens.</summary>
+        private static void Seed(int id)
+        {
+            var fac = new Facility { Id = id, Name = "Rosewood Lodge " + id, Code = "RL" + id, Frequency = Consts.P_WEEKLY_MULTIDOSE, Address = "1 Rose St" };
+            fac.CreateAndFlush();
+            var pat = new Patient { Id = id, Firstname = "Edith", Lastname = "Marlowe" + id, Facility = fac, Room = "12", Chemist = "" };
+            pat.CreateAndFlush();
+            var foil = new Foil { Id = id, Patient = pat, Label = "Morning", Heading1 = "Breakfast" };
+            foil.CreateAndFlush();
+            int n = 0;
+            foreach (string drug in new[] { "Metoprolol 50mg", "Frusemide 40mg" })
+            {
+                n++;
+                new Prescription { Id = id * 10 + n, Foil = foil, DrugCode = "D" + id + n, DrugName = drug, Dir = "Take one daily", Dose1 = 1, PackType = n == 1 ? Consts.PACKED : Consts.PRN,
+                    Mon = true, Tue = true, Wed = true, Thur = true, Fri = true, Sat = true, Sun = true }.CreateAndFlush();
+            }
+        }
+
+        /// <summary>Prints straight to the printer (no preview, and not going on to the foil or
+        /// front label screen of the main window) through the screen's handler.</summary>
+        private static void Click(Control screen, string handler)
+        {
+            foreach (string box in new[] { "pPreview", "pPrintFoil" })
+                foreach (CheckBox c in screen.Controls.Find(box, true))
+                    c.Checked = false;
+            screen.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(screen, new object[] { null, EventArgs.Empty });
+        }
+
+        /// <summary>Picks a report in the report screen's list.</summary>
+        private static void Choose(uReportInfo screen, string report)
+        {
+            typeof(uReportInfo).GetMethod("xpReports_ItemClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(screen, new object[] { null, new XPTaskBarItemClickArgs(new XPTaskBarItem { Name = report }) });
+        }
+
+        /// <summary>Text of the PDFs the queue writes after <paramref name="since"/>.</summary>
+        private static string PrintedText(DateTime since, string expected)
+        {
+            string text = "";
+            for (int i = 0; i < 60 && !text.Contains(expected); i++)
+            {
+                Thread.Sleep(500);
+                if (!Directory.Exists(PdfFolder)) continue;
+                text = string.Join("\n", new DirectoryInfo(PdfFolder).GetFiles("*.pdf")
+                    .Where(f => f.LastWriteTimeUtc >= since).Select(f => PdfText(f.FullName)));
+            }
+            return text;
+        }
+
+        private static string PdfText(string pdf)
+        {
+            var p = Process.Start(new ProcessStartInfo("pdftotext", "\"" + pdf + "\" -") { RedirectStandardOutput = true, UseShellExecute = false });
+            string text = p.StandardOutput.ReadToEnd();
+            p.WaitForExit();
+            return text;
+        }
+
+        [Fact]
+        public void FoilPagePrintsPatientAndDrugs()
+        {
+            DateTime since = DateTime.UtcNow.AddSeconds(-1);
+            Seed(501);
+            using (new SessionScope())
+            {
+                Patient pat = Patient.FindById(501);
+                var screen = new uPrintFoil(null);
+                screen.popPatient(pat);
+                Click(screen, "bnPrint_Click");
+            }
+            string text = PrintedText(since, "Marlowe501");
+            Assert.Contains("Marlowe501", text);
+            Assert.Contains("Metoprolol", text);
+        }
+
+        [Fact]
+        public void FrontLabelPagePrintsPatientAndDrugs()
+        {
+            DateTime since = DateTime.UtcNow.AddSeconds(-1);
+            Seed(502);
+            using (new SessionScope())
+            {
+                Patient pat = Patient.FindById(502);
+                var screen = new uPrintFrontLabel(null);
+                screen.popPatient(pat);
+                Click(screen, "bnPrint_Click");
+            }
+            string text = PrintedText(since, "Marlowe502");
+            Assert.Contains("Marlowe502", text);
+            Assert.Contains("Metoprolol", text);
+        }
+
+        [Fact]
+        public void PhotoConfirmationPagePrintsPatient()
+        {
+            DateTime since = DateTime.UtcNow.AddSeconds(-1);
+            Seed(503);
+            using (new SessionScope())
+            {
+                Patient pat = Patient.FindById(503);
+                var screen = new uReportInfo();
+                screen.PopPatient(pat);
+                Choose(screen, "pPhotoConfirmation");
+                Click(screen, "bnPrint_Click");
+            }
+            string text = PrintedText(since, "Marlowe503");
+            Assert.Contains("Photo Confirmation Sheet", text);
+            Assert.Contains("Marlowe503", text);
+        }
+
+        [Fact]
+        public void PrnAdministrationRecordExportsItsData()
+        {
+            string pdf = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".pdf");
+            Seed(504);
+            using (new SessionScope())
+            {
+                Patient pat = Patient.FindById(504);
+                var screen = new uReportInfo();
+                screen.PopPatient(pat);
+                // The report screen opens fmPreview modally; it is closed as soon as it shows,
+                // after its report is exported.
+                EventHandler idle = (s, e) =>
+                {
+                    fmPreview preview = Application.OpenForms.OfType<fmPreview>().FirstOrDefault();
+                    if (preview == null || File.Exists(pdf)) return;
+                    var viewer = preview.Controls.OfType<CrystalReportViewer>().First();
+                    ((ReportDocument)viewer.ReportSource).ExportToDisk(CrystalDecisions.Shared.ExportFormatType.PortableDocFormat, pdf);
+                    preview.Close();
+                };
+                Application.Idle += idle;
+                Choose(screen, "pPRN_MAR");
+                Click(screen, "bnPrint_Click");
+                Application.Idle -= idle;
+            }
+            string text = PdfText(pdf);
+            Assert.Contains("crPRNMAR", text);
+            Assert.Contains("Marlowe504", text);
+            Assert.Contains("Frusemide", text);
+        }
+    }
+}
