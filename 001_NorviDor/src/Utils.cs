@@ -1441,6 +1441,7 @@ ORDER BY MicromedexAllergyConditions.Description;", pnumber);
             try
             {
                 string CurrentPath = string.Format(@"{0}\dbconfig.xml", Application.StartupPath);
+                if (!File.Exists(CurrentPath)) File.Copy(string.Format(@"{0}\dbconfig-template.xml", Application.StartupPath), CurrentPath);
                 string xmlData = System.IO.File.ReadAllText(CurrentPath);
                 XmlDocument dictconf1 = new XmlDocument();
                 dictconf1.XmlResolver = null;

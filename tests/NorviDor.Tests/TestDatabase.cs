@@ -46,7 +46,10 @@ namespace NorviDor.Tests
                     File.Copy(f, Path.Combine(target, Path.GetFileName(f)), true);
                 }
             }
-            File.WriteAllText(config, File.ReadAllText(Path.Combine(output, "dbconfig-template.xml")).Replace("[CURDIR]/db/ppp.fdb", fdb));
+            // The config is written as the setup wizard writes it: the template, filled in by UpdateDbConfig.
+            File.Copy(Path.Combine(output, "dbconfig-template.xml"), Path.Combine(Application.StartupPath, "dbconfig-template.xml"), true);
+            File.Delete(config);
+            Utils.UpdateDbConfig(new Common.Database { DatabaseType = "Firebird", Server = "localhost", Port = "3050", DatabasePath = Path.Combine(Folder, "db"), DatabaseName = "ppp.fdb", UserName = "SYSDBA", Password = "masterkey" });
             Settings = new UserSettings(Folder);
             Assert.Equal(Directory.GetFiles(schema, "*.sql").Length, new UpdateDB(Settings, Folder, true).Apply());
             Assert.True(Utils.InitDatabase(true));
