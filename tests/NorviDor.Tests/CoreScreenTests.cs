@@ -119,14 +119,6 @@ namespace NorviDor.Tests
         [Fact]
         public void DividerLabelIsDrawnWithThePatientsName()
         {
-            // The layouts are read beside the executable, which under the test host is the host's folder.
-            string layout = Path.Combine(Application.StartupPath, "layouts", "dividerlabel.xml");
-            bool copied = !File.Exists(layout);
-            if (copied)
-            {
-                Directory.CreateDirectory(Path.GetDirectoryName(layout));
-                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "layouts", "dividerlabel.xml"), layout);
-            }
             Facility fac = seedFacility("Divider House");
             Patient alice = seedPatient(fac, "Alice", "Walker");
             Patient bob = seedPatient(fac, "Bob", "Walker");
@@ -166,10 +158,6 @@ namespace NorviDor.Tests
                 byte[] blank = draw(null), a = draw(alice), b = draw(bob);
                 Assert.NotEqual(blank, a);
                 Assert.NotEqual(a, b);
-            }
-            if (copied)
-            {
-                File.Delete(layout);
             }
         }
 

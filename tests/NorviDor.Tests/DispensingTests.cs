@@ -54,14 +54,6 @@ namespace NorviDor.Tests
             }
         }
 
-        private static string PdfText(string pdf)
-        {
-            var p = Process.Start(new ProcessStartInfo("pdftotext", "\"" + pdf + "\" -") { RedirectStandardOutput = true, UseShellExecute = false });
-            string text = p.StandardOutput.ReadToEnd();
-            p.WaitForExit();
-            return text;
-        }
-
         [Fact]
         public void ScriptValidatorRaisesScriptsValidatedWithTheFlaggedScripts()
         {
@@ -92,7 +84,7 @@ namespace NorviDor.Tests
             string pdf = report.Run().Replace('\\', '/');
 
             Assert.Equal(db.Folder, Path.GetDirectoryName(pdf));
-            string text = PdfText(pdf);
+            string text = TestDatabase.PdfText(pdf);
             Assert.Contains("Quick House", text);
             Assert.Contains("Dispensed", text);
             Assert.Contains("Atenolol 50mg", text);
@@ -156,7 +148,7 @@ namespace NorviDor.Tests
             using (var sheet = new uGeneratePackingCheckingSheet())
             {
                 sheet.GenerateReport(datfile, order);
-                WaitFor(() => File.Exists(pdf) && (text = PdfText(pdf)).Contains("Sacheted"));
+                WaitFor(() => File.Exists(pdf) && (text = TestDatabase.PdfText(pdf)).Contains("Sacheted"));
             }
 
             Assert.Contains("Sacheted", text);

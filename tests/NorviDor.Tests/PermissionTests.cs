@@ -22,13 +22,6 @@ namespace NorviDor.Tests
         {
             fmPPP.userSettings = db.Settings;
             fmPPP.userSettings.CurrentUser = User.FindByUserName("admin");
-            // The program reads Permission\*.json beside the executable, the test host's folder here.
-            string folder = Path.Combine(Application.StartupPath, "Permission");
-            Directory.CreateDirectory(folder);
-            foreach (string f in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Permission")))
-            {
-                File.Copy(f, Path.Combine(folder, Path.GetFileName(f)), true);
-            }
         }
 
         private static T Find<T>(Control parent, string name) where T : Control

@@ -74,16 +74,8 @@ namespace NorviDor.Tests
                 Thread.Sleep(500);
                 if (!Directory.Exists(PdfFolder)) continue;
                 text = string.Join("\n", new DirectoryInfo(PdfFolder).GetFiles("*.pdf")
-                    .Where(f => f.LastWriteTimeUtc >= since).Select(f => PdfText(f.FullName)));
+                    .Where(f => f.LastWriteTimeUtc >= since).Select(f => TestDatabase.PdfText(f.FullName)));
             }
-            return text;
-        }
-
-        private static string PdfText(string pdf)
-        {
-            var p = Process.Start(new ProcessStartInfo("pdftotext", "\"" + pdf + "\" -") { RedirectStandardOutput = true, UseShellExecute = false });
-            string text = p.StandardOutput.ReadToEnd();
-            p.WaitForExit();
             return text;
         }
 
@@ -164,7 +156,7 @@ namespace NorviDor.Tests
                 Click(screen, "bnPrint_Click");
                 Application.Idle -= idle;
             }
-            string text = PdfText(pdf);
+            string text = TestDatabase.PdfText(pdf);
             Assert.Contains("crPRNMAR", text);
             Assert.Contains("Marlowe504", text);
             Assert.Contains("Frusemide", text);

@@ -55,6 +55,15 @@ namespace NorviDor.Tests
             Assert.True(Utils.InitDatabase(true));
         }
 
+        /// <summary>The text of a PDF file, by pdftotext.</summary>
+        public static string PdfText(string pdf)
+        {
+            var p = Process.Start(new ProcessStartInfo("pdftotext", "\"" + pdf + "\" -") { RedirectStandardOutput = true, UseShellExecute = false });
+            string text = p.StandardOutput.ReadToEnd();
+            p.WaitForExit();
+            return text;
+        }
+
         public void Dispose()
         {
             File.Delete(config);
