@@ -46,6 +46,7 @@ namespace NorviDor.Tests
                     File.Copy(f, Path.Combine(target, Path.GetFileName(f)), true);
                 }
             }
+            File.Copy(Path.Combine(output, "ppp_updatelog.sqlite"), Path.Combine(Application.StartupPath, "ppp_updatelog.sqlite"), true);
             // The config is written as the setup wizard writes it: the template, filled in by UpdateDbConfig.
             File.Copy(Path.Combine(output, "dbconfig-template.xml"), Path.Combine(Application.StartupPath, "dbconfig-template.xml"), true);
             File.Delete(config);
