@@ -11,7 +11,7 @@ namespace NorviDor.Tests
 {
     /// <summary>
     /// The main window as Program.Main creates it, on a configured database: each task bar item
-    /// opens its screen in the workspace or its dialog. Dialogs are closed as soon as they show.
+    /// and menu item opens its screen in the workspace or its dialog. Dialogs are closed as soon as they show.
     /// </summary>
     public class MainWindowTests : IClassFixture<TestDatabase>
     {
@@ -24,7 +24,7 @@ namespace NorviDor.Tests
         }
 
         [Fact]
-        public void EveryTaskBarItemOpensItsScreenOrDialog()
+        public void EveryTaskBarAndMenuItemOpensItsScreenOrDialog()
         {
             ActiveRecordStarter.ResetInitializationFlag(); // the main window starts the database itself
             var opened = new Dictionary<string, string>();
@@ -58,7 +58,24 @@ namespace NorviDor.Tests
                         }
                     }
                 }
+                foreach (string menuItem in new[] { "patientsToolStripMenuItem", "facilitiesToolStripMenuItem", "optionsToolStripMenuItem", "backupRestoreToolStripMenuItem", "aboutToolStripMenuItem", "releaseNotesToolStripMenuItem", "importDataFromFREDPakToolStripMenuItem" })
+                {
+                    current = menuItem;
+                    Field<ToolStripMenuItem>(main, menuItem).PerformClick();
+                    Application.DoEvents();
+                    if (!opened.ContainsKey(current))
+                    {
+                        opened[current] = workspace.Controls[0].GetType().Name;
+                    }
+                }
             }
+            Assert.Equal("uListPatient", opened["patientsToolStripMenuItem"]);
+            Assert.Equal("uListFacility", opened["facilitiesToolStripMenuItem"]);
+            Assert.Equal("uOptions", opened["optionsToolStripMenuItem"]);
+            Assert.Equal("fmBackupRestore", opened["backupRestoreToolStripMenuItem"]);
+            Assert.Equal("fmAbout", opened["aboutToolStripMenuItem"]);
+            Assert.Equal("fmHelp", opened["releaseNotesToolStripMenuItem"]);
+            Assert.NotEqual("fmBulkImportFREDPak", opened["importDataFromFREDPakToolStripMenuItem"]); // no FRED folder set: a message instead
             Assert.Equal("uListFacility", opened["lnFacility"]);
             Assert.Equal("uListPatient", opened["lnPatient"]);
             Assert.Equal("uPrintSigningSheet", opened["InSigning"]);
