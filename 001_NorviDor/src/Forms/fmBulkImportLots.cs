@@ -232,31 +232,7 @@ namespace NorviDor.Forms
 
                     if (p.Foils.Count == 0)
                     {
-                        Foil foil1 = new Foil();
-                        foil1.Label = "Foil 1";
-                        foil1.Heading1 = p.Heading1;
-                        foil1.Heading2 = p.Heading2;
-                        foil1.Heading3 = p.Heading3;
-                        foil1.Heading4 = p.Heading4;
-                        foil1.Patient = p;
-                        if (p.Facility.IsSachet)
-                        {
-                            foil1.Heading1 = p.Facility.DefaultTimeslot1;
-                            foil1.Heading2 = p.Facility.DefaultTimeslot2;
-                            foil1.Heading3 = p.Facility.DefaultTimeslot3;
-                            foil1.Heading4 = p.Facility.DefaultTimeslot4;
-                            foil1.Heading5 = p.Facility.DefaultTimeslot5;
-                            foil1.Heading6 = p.Facility.DefaultTimeslot6;
-                            foil1.Heading7 = p.Facility.DefaultTimeslot7;
-                            foil1.Heading8 = p.Facility.DefaultTimeslot8;
-                            foil1.SetAsSmartFoil();
-                            foil1.SetSmartRoboticPack();
-                        }
-                        else
-                        {
-                            foil1.SetAsNormalFoil();
-                        }
-                        foil1.Cycle = "A";
+                        Foil foil1 = Foil.GetDefaultFoil(p);
                         foil1.SmartSave();
                         EventUtils.Add(foil1.Patient, foil1.LogEntry, Consts.CATEGORY_FOIL, Consts.ACT_ADD, foil1);
                     }
