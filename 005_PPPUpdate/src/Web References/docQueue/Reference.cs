@@ -8,7 +8,8 @@
 //------------------------------------------------------------------------------
 
 // Client proxy of the document-queue web service (download.asmx), with the calls fmUpdater makes.
-// The form sets Url from txUrl/txUrlLive before each use.
+// The form sets Url from txUrl/txUrlLive before each use. A stand-in: the service itself cannot be
+// had here, and the buttons that call it are hidden.
 #pragma warning disable 1591
 
 namespace PPPUpdate.docQueue {
