@@ -272,6 +272,7 @@ namespace NorviDor
         public static String CATEGORY_PRESCRIPTION = "PRESCRIPTION";
         public static String CATEGORY_FOIL = "FOIL";
         public static String CATEGORY_DIRECTION = "DIRECTION";
+        public static String CATEGORY_DOCTOR = "DOCTOR";
         public static String CATEGORY_SYSTEM = "SYSTEM";
         public static String CATEGORY_PATIENT_PHOTO = "PAT_PHOTO";
         public static String CATEGORY_DRUG_PHOTO = "DRUG_PHOTO";

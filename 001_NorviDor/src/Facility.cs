@@ -792,7 +792,7 @@ namespace NorviDor
             }
         }
 
-        private static string _freq(string freq)
+        internal static string _freq(string freq)
         {
             if (freq == Consts.P_MONTHLY_UNITDOSE)
             {

@@ -280,6 +280,8 @@ namespace NorviDor
                 {
                     loginSuccessful = false;
                     registrationtimer.Start();
+                    // Mono shows a maximized form after Load and fails on one closed in it.
+                    WindowState = FormWindowState.Normal;
                     Close();
                 }
                 else
@@ -310,6 +312,8 @@ namespace NorviDor
                         loginSuccessful = false;
                         isForcedShutdown = true;
                         registrationtimer.Start();
+                        // Mono shows a maximized form after Load and fails on one closed in it.
+                        WindowState = FormWindowState.Normal;
                         Close();
                     }
                 }

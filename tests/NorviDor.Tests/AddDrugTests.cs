@@ -1,9 +1,11 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using NorviDor.Models;
+using NorviDor.UserControls;
 using Xunit;
 
 namespace NorviDor.Tests
@@ -30,15 +32,22 @@ namespace NorviDor.Tests
             return form.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
         }
 
-        [Fact]
-        public void SavingANewPrescriptionStoresItOnTheFoil()
+        /// <summary>A foil of a new patient in a new facility.</summary>
+        private static Foil seedFoil(string facilityCode, string first, string last)
         {
-            Facility facility = new Facility { Code = "ADT", Name = "Add Drug Home" };
+            Facility facility = new Facility { Code = facilityCode, Name = last + " Home" };
             facility.SmartSave();
-            Patient patient = new Patient { Firstname = "Ann", Lastname = "Lee", Facility = facility, DateImported = DateTime.Now };
+            Patient patient = new Patient { Firstname = first, Lastname = last, Facility = facility, DateImported = DateTime.Now };
             patient.SmartSave();
             Foil foil = new Foil { Patient = patient, Label = "foil 1" };
             foil.SmartSave();
+            return foil;
+        }
+
+        [Fact]
+        public void SavingANewPrescriptionStoresItOnTheFoil()
+        {
+            Foil foil = seedFoil("ADT", "Ann", "Lee");
 
             using (fmAddDrug form = new fmAddDrug())
             {
@@ -57,6 +66,45 @@ namespace NorviDor.Tests
             Assert.Equal("Paracetamol 500mg", saved[0].DrugName);
             Assert.Equal(2.0, saved[0].Dose1);
             Assert.Equal(1.0, saved[0].Dose4);
+        }
+
+        [Fact]
+        public void ADrugMadeInTheDrugListIsFoundByNewDrugsSearch()
+        {
+            ListScreen.AddRow(new uListDrug(), "CODE", "ZED5", "NAME", "ZEDOLOL 5MG", "GENNAME", "zedolol", "SUPPLIER", "Acme");
+
+            Foil foil = seedFoil("SRC", "Sam", "Search");
+            using (fmAddDrug form = new fmAddDrug())
+            {
+                form.LoadData(foil, null);
+                Control<TextBox>(form, "pKey").Text = "ZEDOL";
+                Call(form, "doSearchDrug");
+                Assert.Contains(Control<ListView>(form, "lvDrugs").Items.Cast<ListViewItem>(), i => i.Text == "ZEDOLOL 5MG (ZED5)");
+            }
+        }
+
+        [Fact]
+        public void CancelAfterSaveAndAddEndsTheDialog()
+        {
+            Foil foil = seedFoil("CAN", "Cal", "Cancel");
+
+            int shown = 0;
+            fmPPP.fmAddDrug = new fmAddDrug();
+            fmPPP.fmAddDrug.DialogResult = DialogResult.Retry; // as Save & Add leaves it
+            EventHandler cancel = (s, e) =>
+            {
+                if (!fmPPP.fmAddDrug.Visible) return;
+                // Cancel as the user clicks it; a dialog shown three times is ended by hand.
+                if (++shown == 3) fmPPP.fmAddDrug.DialogResult = DialogResult.Cancel;
+                else Call(fmPPP.fmAddDrug, "bnCancel_Click", null, EventArgs.Empty);
+            };
+            Application.Idle += cancel;
+            using (var patients = new uListPatient(null))
+            {
+                patients.editPrescription(foil.Id, 0);
+            }
+            Application.Idle -= cancel;
+            Assert.Equal(1, shown);
         }
 
         [Fact]

@@ -117,6 +117,58 @@ namespace NorviDor.Tests
         }
 
         [Fact]
+        public void CybeLixSettingsSurviveAReloadOfTheSettings()
+        {
+            string file = Utils.GetCompanyWorkingFolder() + "\\Common.CybeLixConfig.json";
+            string saved = File.Exists(file) ? File.ReadAllText(file) : null;
+            Directory.CreateDirectory(Utils.GetCompanyWorkingFolder());
+            db.Settings.ForCybeLix = true;
+            try
+            {
+                using (var screen = new uOptions(null))
+                {
+                    find<TextBox>(screen, "PathForDORPTS").Text = db.Folder;
+                    find<TextBox>(screen, "DownloadServerIP").Text = "localhost";
+                    find<TextBox>(screen, "txPharmacyName").Text = "Corner Pharmacy";
+                    screen.saveOptions();
+                }
+                var reloaded = new UserSettings(db.Folder);
+                Assert.Equal(db.Folder, reloaded.CybeLixConfigurations.PathForDORPTS);
+                Assert.Equal("localhost", reloaded.CybeLixConfigurations.DownloadServerIP);
+            }
+            finally
+            {
+                db.Settings.ForCybeLix = false;
+                if (saved == null) File.Delete(file);
+                else File.WriteAllText(file, saved);
+            }
+        }
+
+        [Fact]
+        public void EditProfileShowsTheRowsOfADrugWithoutAPhoto()
+        {
+            Facility fac = seedFacility("Profile House");
+            Patient pat = seedPatient(fac, "Pia", "Profile");
+            var foil = new Foil { Patient = pat, Label = "Foil 1" };
+            foil.SmartSave();
+            new Prescription { Foil = foil, DrugCode = "NOPIC", DrugName = "Nopictol 5mg", Dir = "Take one daily", Dose1 = 1, PackType = Consts.PACKED }.SmartSave();
+            new Drug { Code = "NOPIC", Name = "Nopictol 5mg", Genname = "nopictol", Status = Consts.FRED_DATA }.SmartSave();
+
+            using (var host = new Form())
+            using (var screen = new uEditProfile(null))
+            {
+                host.Controls.Add(screen);
+                host.Show();
+                screen.SetValue(pat, Guid.Empty);
+                find<ComboBox>(screen, "cbFoil").SelectedIndex = 0;
+                typeof(uEditProfile).GetMethod("bAddFoil_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(screen, new object[] { null, EventArgs.Empty });
+                DataGridViewRow row = find<DataGridView>(screen, "dvProfile").Rows[0];
+                Assert.Equal("Nopictol 5mg", row.Cells["drugname"].FormattedValue);
+                Assert.Null(row.Cells["drugphoto"].FormattedValue);
+            }
+        }
+
+        [Fact]
         public void DividerLabelIsDrawnWithThePatientsName()
         {
             Facility fac = seedFacility("Divider House");

@@ -1,3 +1,4 @@
+using System;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
@@ -71,6 +72,25 @@ namespace NorviDor.Tests
             Assert.Contains("PANADOL", Column(new uListDrug(), "NAME"));
             Assert.Contains("1M", Column(new uListDirection(), "CODE"));
             Assert.Contains("W1", Column(new uListWarning(), "CODE"));
+        }
+
+        [Fact]
+        public void DoctorsAddedChangedAndDeletedAreLogged()
+        {
+            DateTime from = DateTime.Now.AddSeconds(-1);
+            using (fmPPP main = ListScreen.MainWindow())
+            using (var doctors = new uListDoctor(main))
+            {
+                doctors.ListAllDoctors();
+                int id = ListScreen.AddRow(doctors, "LASTNAME", "Quill");
+                ListScreen.Delete(doctors, id);
+            }
+            fmPPP.userSettings = db.Settings;
+
+            var logged = EventLog.FindAll(from, DateTime.Now.AddMinutes(1)).Where(e => e.Category == Consts.CATEGORY_DOCTOR).Select(e => e.Action).ToArray();
+            Assert.Equal(2, logged.Length);
+            Assert.Contains(Consts.ACT_ADD, logged);
+            Assert.Contains(Consts.ACT_DELETE, logged);
         }
 
         private static string[] Column(UserControl screen, string name)

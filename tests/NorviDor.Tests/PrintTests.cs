@@ -9,6 +9,7 @@ using Castle.ActiveRecord;
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Windows.Forms;
 using NorviDor.Forms;
+using NorviDor.Models;
 using NorviDor.UserControls;
 using Syncfusion.Windows.Forms.Tools;
 using Xunit;
@@ -23,8 +24,11 @@ namespace NorviDor.Tests
     {
         private static readonly string PdfFolder = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
 
+        private readonly TestDatabase db;
+
         public PrintTests(TestDatabase db)
         {
+            this.db = db;
             fmPPP.userSettings = db.Settings;
             db.Settings.loadPharmacySetting();
         }
@@ -33,9 +37,9 @@ namespace NorviDor.Tests
         /// session scope the caller opens.</summary>
         private static void Seed(int id)
         {
-            var fac = new Facility { Id = id, Name = "Rosewood Lodge " + id, Code = "RL" + id, Frequency = Consts.P_WEEKLY_MULTIDOSE, Address = "1 Rose St" };
+            var fac = new Facility { Id = id, Name = "Rosewood Lodge " + id, Code = "RL" + id, Frequency = Consts.P_WEEKLY_MULTIDOSE, Address = "1 Rose St", Suburb = "" };
             fac.CreateAndFlush();
-            var pat = new Patient { Id = id, Firstname = "Edith", Lastname = "Marlowe" + id, Facility = fac, Room = "12", Chemist = "" };
+            var pat = new Patient { Id = id, Firstname = "Edith", Lastname = "Marlowe" + id, Facility = fac, Room = "12" };
             pat.CreateAndFlush();
             var foil = new Foil { Id = id, Patient = pat, Label = "Morning", Heading1 = "Breakfast" };
             foil.CreateAndFlush();
@@ -94,6 +98,50 @@ namespace NorviDor.Tests
             string text = PrintedText(since, "Marlowe501");
             Assert.Contains("Marlowe501", text);
             Assert.Contains("Metoprolol", text);
+        }
+
+        [Fact]
+        public void FoilsPrintForAFacilityMadeInTheFacilityList()
+        {
+            DateTime since = DateTime.UtcNow.AddSeconds(-1);
+            int facId;
+            using (fmPPP main = ListScreen.MainWindow())
+            using (var facilities = new uListFacility(main))
+            {
+                var packing = (DataGridViewComboBoxColumn)facilities.Controls.OfType<DataGridView>().Single().Columns["cl_FREQ"];
+                Assert.Equal(new[] { "", "Weekly Unit-Dose PPAK", "Weekly Multi-Dose PPAK", "Monthly Unit-Dose PPAK", "Weekly Unit-Dose RPAK", "Weekly Multi-Dose RPAK", "Monthly Unit-Dose RPAK" },
+                    packing.Items.Cast<string>());
+                facId = ListScreen.AddRow(facilities, "CODE", "OAK", "NAME", "Oakwood House", "FREQ", "Weekly Multi-Dose RPAK");
+            }
+            fmPPP.userSettings = db.Settings;
+            Assert.Equal(Consts.R_WEEKLY_MULTIDOSE, Facility.FindById(facId).Frequency);
+            int n = 510;
+            foreach (string last in new[] { "Hartley", "Pemberton" })
+            {
+                n++;
+                using (new SessionScope())
+                {
+                    var pat = new Patient { Id = n, Firstname = "Rose", Lastname = last, Facility = Facility.FindById(facId), Room = "3" };
+                    pat.CreateAndFlush();
+                    var foil = new Foil { Id = n, Patient = pat, Label = "Morning", Heading1 = "Breakfast", Status = true };
+                    foil.CreateAndFlush();
+                    new Prescription { Id = n * 10, Foil = foil, DrugCode = "D" + n, DrugName = last == "Hartley" ? "Digoxin 62.5mcg" : "Warfarin 1mg", Dir = "Take one daily", Dose1 = 1, PackType = Consts.PACKED,
+                        Mon = true, Tue = true, Wed = true, Thur = true, Fri = true, Sat = true, Sun = true }.CreateAndFlush();
+                }
+            }
+
+            using (var screen = new uPrintFoil(null))
+            {
+                ComboBox facilityBox = (ComboBox)screen.Controls.Find("cbFacilities", true).Single();
+                facilityBox.SelectedIndex = facilityBox.Items.Cast<Facility>().ToList().FindIndex(f => f.Id == facId);
+                ((CheckBox)screen.Controls.Find("ckSelectAll", true).Single()).Checked = true;
+                Click(screen, "bnPrint_Click");
+            }
+            string text = PrintedText(since, "Pemberton");
+            Assert.Contains("Hartley", text);
+            Assert.Contains("Digoxin", text);
+            Assert.Contains("Pemberton", text);
+            Assert.Contains("Warfarin", text);
         }
 
         [Fact]

@@ -31,5 +31,21 @@ namespace NorviDor.Tests
             Assert.True(Utils.InitDatabase(true));
             Assert.Equal("admin", User.FindByUserName("admin").UserPassword);
         }
+
+        [Fact]
+        public void AStartEndedInTheMainWindowsLoadEndsCleanly()
+        {
+            // As after the wizard's Final Step: the main window closes itself while it loads.
+            Castle.ActiveRecord.ActiveRecordStarter.ResetInitializationFlag();
+            fmPPP.isForcedShutdown = true;
+            try
+            {
+                Application.Run(new fmPPP());
+            }
+            finally
+            {
+                fmPPP.isForcedShutdown = false;
+            }
+        }
     }
 }

@@ -122,7 +122,9 @@ namespace NorviDor.Tests
             string file = string.Format("{0}\\{1}", Utils.GetCompanyWorkingFolder(), db.Settings.CybeLixConfigurations.MedicineFileName);
             File.WriteAllLines(file, new[] {
                 "Code,Commercial Name,Generic Code,Generic Name,Form,Pack Size,Shelf Life,Strength",
-                "MED7,Medicol 5mg,G7,medicolum,Tablet,28,90,5mg" });
+                "MED7,Medicol 5mg,G7,medicolum,Tablet,28,90,5mg",
+                "MED8,Medicol 10mg,G7,medicolum,Tablet,28,90,10mg",
+                "MED9,Medisan 2mg,G9,pharmacist to insert,Capsule,14,30,2mg" });
             try
             {
                 using (fmUpdater form = openUpdater())
@@ -136,6 +138,22 @@ namespace NorviDor.Tests
             }
 
             Assert.Equal("Medicol 5mg", scalar("select dname from drug where code = @code and authorised = 1 and status = 'FRED' and pack_size = 28", "MED7"));
+            Assert.Equal("Medicol 10mg", scalar("select dname from drug where code = @code and authorised = 1", "MED8"));
+            Assert.Equal(1, Convert.ToInt32(scalar("select pharmacist_insert from drug where code = @code and authorised = 1", "MED9")));
+        }
+
+        [Fact]
+        public void AMedicineFileServerThatCannotBeReachedLeavesNoFileOpen()
+        {
+            var config = new CybeLixConfig { MedicineFileNamePrefix = "unreached-", DownloadServerIP = "localhost", DownloadUserName = "nobody", DownloadPassword = "none" };
+            string folder = Path.Combine(db.Folder, "data");
+            Directory.CreateDirectory(folder);
+            var download = new PPPUpdate.Models.DownloadMedicineFile();
+            typeof(PPPUpdate.Models.DownloadMedicineFile).GetMethod("doWork", Flags).Invoke(download, new object[] { config, folder });
+
+            // The next tick creates the file again.
+            File.Create(string.Format("{0}\\{1}", folder, config.MedicineFileName)).Dispose();
+            Assert.False(download.HasDownloaded(config, folder));
         }
     }
 }

@@ -169,7 +169,7 @@ namespace NorviDor.Printer
             }
             if (patient.Doctor != null)
                 NGraphics.DrawString(g, points, "label_doctor", string.Format("Doctor: {0}", patient.Doctor.Fullname));
-            string chemistName = patient.Chemist;
+            string chemistName = patient.Chemist ?? "";
             // A blank chemist falls back to the pharmacy name from user settings.
             if (chemistName.Trim().Length == 0)
                 chemistName = fmPPP.userSettings.PharmacyName;

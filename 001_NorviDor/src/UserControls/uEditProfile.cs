@@ -23,6 +23,19 @@ namespace NorviDor.UserControls
             InitializeComponent();
             fmPPP = _fmPPP;
             lbPMP.Text = "";
+            dvProfile.CellFormatting += dvProfile_CellFormatting;
+        }
+
+        /// <summary>
+        /// A row without a photo shows no image: Mono's image cell does not format DBNull itself.
+        /// </summary>
+        private void dvProfile_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+        {
+            if (e.ColumnIndex == drugphoto.Index && e.Value == DBNull.Value)
+            {
+                e.Value = null;
+                e.FormattingApplied = true;
+            }
         }
 
         /// <summary>

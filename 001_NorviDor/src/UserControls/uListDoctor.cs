@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
+using NorviDor.Models;
 
 namespace NorviDor.UserControls
 {
@@ -54,6 +55,7 @@ namespace NorviDor.UserControls
             d.Address = CellText(row, "ADDRESS");
             d.ExternalCode = CellText(row, "EXTERNAL_CODE");
             row.Cells[cl_ID.Index].Value = d.SmartSave();
+            EventUtils.Add(d.ToString(), Consts.CATEGORY_DOCTOR, id == 0 ? Consts.ACT_ADD : Consts.ACT_UPDATE);
             _fm.RefreshPatientListing();
         }
 
@@ -69,6 +71,7 @@ namespace NorviDor.UserControls
                     return false;
                 }
                 d.Delete();
+                EventUtils.Add(d.ToString(), Consts.CATEGORY_DOCTOR, Consts.ACT_DELETE);
             }
             return true;
         }

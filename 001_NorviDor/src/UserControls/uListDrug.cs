@@ -44,7 +44,8 @@ namespace NorviDor.UserControls
 
         protected override void SaveRow(DataGridViewRow row, int id)
         {
-            Drug d = id == 0 ? new Drug() : Drug.FindById(id);
+            // A new drug is one of the drugs fmAddDrug's search lists, as its own new drugs are.
+            Drug d = id == 0 ? new Drug { Status = Consts.FRED_DATA } : Drug.FindById(id);
             d.Code = CellText(row, "CODE");
             d.Name = CellText(row, "NAME");
             d.Genname = CellText(row, "GENNAME");

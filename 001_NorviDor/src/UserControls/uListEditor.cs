@@ -35,7 +35,7 @@ namespace NorviDor.UserControls
         /// <param name="searchBy">what the search box looks for ("Name", "Code"); the box is named tx + it</param>
         /// <param name="plural">what the delete question calls the selected rows</param>
         /// <param name="columns">the grid's columns after the hidden ID</param>
-        protected uListEditor(string title, string searchBy, string plural, params DataGridViewTextBoxColumn[] columns)
+        protected uListEditor(string title, string searchBy, string plural, params DataGridViewColumn[] columns)
         {
             logger = NLog.LogManager.GetLogger(GetType().FullName);
             this.plural = plural;
@@ -178,7 +178,7 @@ namespace NorviDor.UserControls
             }
         }
 
-        private void InitializeComponent(string title, string searchBy, DataGridViewTextBoxColumn[] columns)
+        private void InitializeComponent(string title, string searchBy, DataGridViewColumn[] columns)
         {
             DataGridViewCellStyle alternatingStyle = new DataGridViewCellStyle();
             this.toolStrip1 = new ToolStrip();

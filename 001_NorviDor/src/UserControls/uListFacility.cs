@@ -11,11 +11,17 @@ namespace NorviDor.UserControls
     /// The facilities of the pharmacy, in the shape of uListUser. The list comes from
     /// Facility.FindAllFacilityData; code, name, address and suburb are edited in the grid and each
     /// edit is saved through Facility.SmartSave. New adds an empty row that is created on its first
-    /// edit. A facility that still has patients is not deleted.
+    /// edit. The packing is chosen from the pack frequencies, shown with Facility's texts for them. A
+    /// facility that still has patients is not deleted.
     /// </summary>
     public partial class uListFacility : uListEditor<FacilityData>
     {
         fmPPP _fm;
+
+        /// <summary>The pack frequencies a facility packs in.</summary>
+        private static readonly string[] Packings = {
+            Consts.P_WEEKLY_UNITDOSE, Consts.P_WEEKLY_MULTIDOSE, Consts.P_MONTHLY_UNITDOSE,
+            Consts.R_WEEKLY_UNITDOSE, Consts.R_WEEKLY_MULTIDOSE, Consts.R_MONTHLY_UNITDOSE };
 
         public uListFacility(fmPPP fm)
             : base("Facility", "Name", "facilities",
@@ -23,10 +29,23 @@ namespace NorviDor.UserControls
                 Column("NAME", "Name", 250, 250),
                 Column("ADDRESS", "Address", 250, 250),
                 Column("SUBURB", "Suburb", 150, 120),
-                Column("FREQ", "Packing", 180))
+                PackingColumn())
         {
             _fm = fm;
             ListAll();
+        }
+
+        /// <summary>The packing column, bound to FREQ, a choice of the packings' texts.</summary>
+        private static DataGridViewComboBoxColumn PackingColumn()
+        {
+            DataGridViewComboBoxColumn c = new DataGridViewComboBoxColumn();
+            c.DataPropertyName = "FREQ";
+            c.HeaderText = "Packing";
+            c.Name = "cl_FREQ";
+            c.Width = 180;
+            c.Items.Add("");
+            c.Items.AddRange(Packings.Select(Facility._freq).ToArray());
+            return c;
         }
 
         protected override IEnumerable<FacilityData> FindAll()
@@ -54,6 +73,11 @@ namespace NorviDor.UserControls
                 f.Name = CellText(row, "NAME");
                 f.Address = CellText(row, "ADDRESS");
                 f.Suburb = CellText(row, "SUBURB");
+                string packing = Packings.FirstOrDefault(p => Facility._freq(p) == CellText(row, "FREQ"));
+                if (packing != null)
+                {
+                    f.Frequency = packing;
+                }
                 row.Cells[cl_ID.Index].Value = f.SmartSave();
             }
             EventUtils.Add(f, f.Name, Consts.CATEGORY_FACILITY, id == 0 ? Consts.ACT_ADD : Consts.ACT_UPDATE);

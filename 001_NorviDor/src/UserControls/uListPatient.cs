@@ -192,6 +192,8 @@ namespace NorviDor.UserControls
                         }
                     }
                     fmPPP.fmAddDrug.LoadData(foil, ps);
+                    // Mono's ShowDialog keeps the last result (Retry) where the dialog closes without one.
+                    fmPPP.fmAddDrug.DialogResult = DialogResult.None;
                     dr = fmPPP.fmAddDrug.ShowDialog();
                 }
                 prescriptionId = 0;

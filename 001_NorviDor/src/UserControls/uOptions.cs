@@ -13,8 +13,9 @@ namespace NorviDor.UserControls
     /// <summary>
     /// The settings of the program: the pharmacy details (kept in the Pharmacy record), and the
     /// keys of Consts that the program reads through UserSettings.Get, kept in the settings file.
-    /// For CybeLix the upload paths that uSendSachetOrders checks are kept in its configuration
-    /// file, which UserSettings reads at start.
+    /// For CybeLix its tab holds the settings of its configuration file, which UserSettings reads
+    /// at start: the upload paths uSendSachetOrders checks, the DORPTS path uQuickDispense asks for,
+    /// and the server the updater fetches the medicine file from.
     /// </summary>
     public partial class uOptions : UserControl
     {
@@ -31,6 +32,8 @@ namespace NorviDor.UserControls
             public bool IsFolder;
             public bool IsPassword;
             public bool IsPrinter;
+            /// <summary>The key is a property of CybeLixConfig.</summary>
+            public bool IsCybeLix;
             public Control Box;
         }
 
@@ -42,6 +45,7 @@ namespace NorviDor.UserControls
         private TabPage tpPrinting;
         private TabPage tpSachet;
         private TabPage tpDataExchange;
+        private TabPage tpCybeLix;
         private Label label1;
         private Label label2;
         private Label label3;
@@ -52,10 +56,6 @@ namespace NorviDor.UserControls
         private TextBox txApprovalNumber;
         private TextBox txPhone;
         private TextBox txAddress;
-        private Label lbUploadRegularPath;
-        private Label lbUploadOutOfCyclePath;
-        private TextBox txUploadRegularPath;
-        private TextBox txUploadOutOfCyclePath;
         private Panel pnButtons;
         private Button bSave;
         private Button bUndo;
@@ -79,8 +79,6 @@ namespace NorviDor.UserControls
             {
                 addRow(tpFilePaths, o, ref y);
             }
-            lbUploadRegularPath.Top = txUploadRegularPath.Top = y;
-            lbUploadOutOfCyclePath.Top = txUploadOutOfCyclePath.Top = y + 28;
 
             y = 15;
             foreach (var o in new[] {
@@ -160,6 +158,19 @@ namespace NorviDor.UserControls
             {
                 addRow(tpDataExchange, o, ref y);
             }
+
+            y = 15;
+            foreach (var o in new[] {
+                cybelix(nameof(CybeLixConfig.UploadRegularPath), "Upload path for regular orders"),
+                cybelix(nameof(CybeLixConfig.UploadOutOfCyclePath), "Upload path for out of cycle orders"),
+                cybelix(nameof(CybeLixConfig.PathForDORPTS), "Path to create DORPTS.DBF", true),
+                cybelix(nameof(CybeLixConfig.DownloadServerIP), "Medicine file server"),
+                cybelix(nameof(CybeLixConfig.DownloadUserName), "Medicine file user name"),
+                cybelix(nameof(CybeLixConfig.DownloadPassword), "Medicine file password", isPassword: true),
+                cybelix(nameof(CybeLixConfig.MedicineFileNamePrefix), "Medicine file name prefix") })
+            {
+                addRow(tpCybeLix, o, ref y);
+            }
         }
 
         private static Option flag(string key, string text, bool def)
@@ -183,6 +194,11 @@ namespace NorviDor.UserControls
         private static Option printer(PrintFormatType type, string text)
         {
             return new Option { Key = "PRINTER_" + type, Text = text, Default = "", IsPrinter = true };
+        }
+
+        private static Option cybelix(string property, string text, bool isFolder = false, bool isPassword = false)
+        {
+            return new Option { Key = property, Text = text, IsFolder = isFolder, IsPassword = isPassword, IsCybeLix = true };
         }
 
         private static Option password(string key, string text)
@@ -229,6 +245,11 @@ namespace NorviDor.UserControls
             UserSettings us = fmPPP.userSettings;
             foreach (Option o in options)
             {
+                if (o.IsCybeLix)
+                {
+                    o.Box.Text = (string)typeof(CybeLixConfig).GetProperty(o.Key).GetValue(us.CybeLixConfigurations);
+                    continue;
+                }
                 string v = us.Get(o.Key);
                 if (v == "")
                 {
@@ -251,11 +272,10 @@ namespace NorviDor.UserControls
             txPhone.Text = ph.Phone;
             txAddress.Text = ph.Address;
 
-            bool cybelix = us.ForCybeLix;
-            lbUploadRegularPath.Visible = txUploadRegularPath.Visible = cybelix;
-            lbUploadOutOfCyclePath.Visible = txUploadOutOfCyclePath.Visible = cybelix;
-            txUploadRegularPath.Text = us.CybeLixConfigurations.UploadRegularPath;
-            txUploadOutOfCyclePath.Text = us.CybeLixConfigurations.UploadOutOfCyclePath;
+            if (!us.ForCybeLix)
+            {
+                tabOptions.TabPages.Remove(tpCybeLix);
+            }
         }
 
         /// <summary>
@@ -266,7 +286,11 @@ namespace NorviDor.UserControls
             UserSettings us = fmPPP.userSettings;
             foreach (Option o in options)
             {
-                if (o.IsFlag)
+                if (o.IsCybeLix)
+                {
+                    typeof(CybeLixConfig).GetProperty(o.Key).SetValue(us.CybeLixConfigurations, o.Box.Text.Trim());
+                }
+                else if (o.IsFlag)
                 {
                     us.Set(o.Key, ((CheckBox)o.Box).Checked ? "True" : "False");
                 }
@@ -292,8 +316,6 @@ namespace NorviDor.UserControls
             if (us.ForCybeLix)
             {
                 CybeLixConfig cfg = us.CybeLixConfigurations;
-                cfg.UploadRegularPath = txUploadRegularPath.Text.Trim();
-                cfg.UploadOutOfCyclePath = txUploadOutOfCyclePath.Text.Trim();
                 // The same file UserSettings.loadCybeLixSettings reads.
                 string fName = string.Format("{0}\\{1}.json", Utils.GetCompanyWorkingFolder(), cfg.GetType().ToString());
                 File.WriteAllText(fName, AESEncryptHelper.EncryptString(JsonConvert.SerializeObject(cfg)));
@@ -358,6 +380,7 @@ namespace NorviDor.UserControls
             this.tpPrinting = new TabPage();
             this.tpSachet = new TabPage();
             this.tpDataExchange = new TabPage();
+            this.tpCybeLix = new TabPage();
             this.label1 = new Label();
             this.label2 = new Label();
             this.label3 = new Label();
@@ -368,10 +391,6 @@ namespace NorviDor.UserControls
             this.txApprovalNumber = new TextBox();
             this.txPhone = new TextBox();
             this.txAddress = new TextBox();
-            this.lbUploadRegularPath = new Label();
-            this.lbUploadOutOfCyclePath = new Label();
-            this.txUploadRegularPath = new TextBox();
-            this.txUploadOutOfCyclePath = new TextBox();
             this.pnButtons = new Panel();
             this.bSave = new Button();
             this.bUndo = new Button();
@@ -388,6 +407,7 @@ namespace NorviDor.UserControls
             this.tabOptions.Controls.Add(this.tpPrinting);
             this.tabOptions.Controls.Add(this.tpSachet);
             this.tabOptions.Controls.Add(this.tpDataExchange);
+            this.tabOptions.Controls.Add(this.tpCybeLix);
             this.tabOptions.Dock = DockStyle.Fill;
             this.tabOptions.Name = "tabOptions";
             this.tabOptions.TabIndex = 0;
@@ -486,38 +506,8 @@ namespace NorviDor.UserControls
             // tpFilePaths
             // 
             this.tpFilePaths.AutoScroll = true;
-            this.tpFilePaths.Controls.Add(this.lbUploadRegularPath);
-            this.tpFilePaths.Controls.Add(this.txUploadRegularPath);
-            this.tpFilePaths.Controls.Add(this.lbUploadOutOfCyclePath);
-            this.tpFilePaths.Controls.Add(this.txUploadOutOfCyclePath);
             this.tpFilePaths.Name = "tpFilePaths";
             this.tpFilePaths.Text = "File Paths";
-            // 
-            // lbUploadRegularPath
-            // 
-            this.lbUploadRegularPath.Location = new Point(15, 0);
-            this.lbUploadRegularPath.Name = "lbUploadRegularPath";
-            this.lbUploadRegularPath.Size = new Size(330, 20);
-            this.lbUploadRegularPath.Text = "Upload path for regular orders";
-            // 
-            // txUploadRegularPath
-            // 
-            this.txUploadRegularPath.Location = new Point(350, 0);
-            this.txUploadRegularPath.Name = "txUploadRegularPath";
-            this.txUploadRegularPath.Size = new Size(330, 22);
-            // 
-            // lbUploadOutOfCyclePath
-            // 
-            this.lbUploadOutOfCyclePath.Location = new Point(15, 0);
-            this.lbUploadOutOfCyclePath.Name = "lbUploadOutOfCyclePath";
-            this.lbUploadOutOfCyclePath.Size = new Size(330, 20);
-            this.lbUploadOutOfCyclePath.Text = "Upload path for out of cycle orders";
-            // 
-            // txUploadOutOfCyclePath
-            // 
-            this.txUploadOutOfCyclePath.Location = new Point(350, 0);
-            this.txUploadOutOfCyclePath.Name = "txUploadOutOfCyclePath";
-            this.txUploadOutOfCyclePath.Size = new Size(330, 22);
             // 
             // tpPrinting
             // 
@@ -536,6 +526,12 @@ namespace NorviDor.UserControls
             this.tpDataExchange.AutoScroll = true;
             this.tpDataExchange.Name = "tpDataExchange";
             this.tpDataExchange.Text = "Data Exchange";
+            // 
+            // tpCybeLix
+            // 
+            this.tpCybeLix.AutoScroll = true;
+            this.tpCybeLix.Name = "tpCybeLix";
+            this.tpCybeLix.Text = "CybeLix";
             // 
             // pnButtons
             // 

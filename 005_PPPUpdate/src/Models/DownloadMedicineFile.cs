@@ -46,11 +46,12 @@ namespace PPPUpdate.Models
         private void doWork(CybeLixConfig CybeLixConfigurations, string CompanyWorkingFolder)
         {
             bool foundMedicineFile = false;
+            FileStream ds = null;
             try
             {
                 logger.Info("Downloading {0}", CybeLixConfigurations.MedicineFileName);
                 var localFile = String.Format("{0}\\{1}", CompanyWorkingFolder, CybeLixConfigurations.MedicineFileName);
-                FileStream ds = File.Create(localFile);
+                ds = File.Create(localFile);
                 var client = new SftpClient(CybeLixConfigurations.DownloadServerIP,
                         CybeLixConfigurations.DownloadUserName,
                         CybeLixConfigurations.DownloadPassword);
@@ -83,6 +84,8 @@ namespace PPPUpdate.Models
             catch (Exception ex)
             {
                 logger.Error(ex.Message);
+                // The local file is closed, so the next tick can create it again.
+                ds?.Close();
             }
         }
         public void Dispose()

@@ -1,0 +1,1 @@
+INSERT INTO KeyKeeper (KEY_CODE, NEXT_ID) VALUES ('drugapn', 0)
