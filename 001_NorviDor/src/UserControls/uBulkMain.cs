@@ -458,7 +458,9 @@ namespace NorviDor.UserControls
 
         private static DataGridViewTextBoxColumn Column(string property, string header)
         {
-            return new DataGridViewTextBoxColumn { DataPropertyName = property, HeaderText = header, Name = property, ReadOnly = true };
+            DataGridViewTextBoxColumn c = GridColumns.Text(property, header);
+            c.ReadOnly = true;
+            return c;
         }
 
         private static DataGridViewCheckBoxColumn CheckColumn(string property, string header)

@@ -217,12 +217,12 @@ namespace NorviDor.UserControls
             this.pLogs.AutoGenerateColumns = false;
             this.pLogs.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
             this.pLogs.BackgroundColor = Color.White;
-            this.pLogs.Columns.Add(Column("DatePrinted", "Date Printed"));
-            this.pLogs.Columns.Add(Column("CodeName", "Printed"));
-            this.pLogs.Columns.Add(Column("QtyPrinted", "Quantity"));
-            this.pLogs.Columns.Add(Column("IsCommunityPatientText", "Community"));
-            this.pLogs.Columns.Add(Column("IsExcludedText", "Excluded"));
-            this.pLogs.Columns.Add(Column("Memo", "Reason"));
+            this.pLogs.Columns.Add(GridColumns.Text("DatePrinted", "Date Printed"));
+            this.pLogs.Columns.Add(GridColumns.Text("CodeName", "Printed"));
+            this.pLogs.Columns.Add(GridColumns.Text("QtyPrinted", "Quantity"));
+            this.pLogs.Columns.Add(GridColumns.Text("IsCommunityPatientText", "Community"));
+            this.pLogs.Columns.Add(GridColumns.Text("IsExcludedText", "Excluded"));
+            this.pLogs.Columns.Add(GridColumns.Text("Memo", "Reason"));
             this.pLogs.Dock = DockStyle.Fill;
             this.pLogs.Name = "pLogs";
             this.pLogs.ReadOnly = true;
@@ -240,11 +240,6 @@ namespace NorviDor.UserControls
             this.panel1.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.pLogs)).EndInit();
             this.ResumeLayout(false);
-        }
-
-        private static DataGridViewTextBoxColumn Column(string property, string header)
-        {
-            return new DataGridViewTextBoxColumn { DataPropertyName = property, HeaderText = header, Name = property };
         }
 
         #endregion

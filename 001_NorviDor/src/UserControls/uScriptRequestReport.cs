@@ -179,11 +179,11 @@ namespace NorviDor.UserControls
             this.pRequests.AutoGenerateColumns = false;
             this.pRequests.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
             this.pRequests.BackgroundColor = Color.White;
-            this.pRequests.Columns.Add(Column("PatientName", "Patient"));
-            this.pRequests.Columns.Add(Column("Medication", "Medication"));
-            this.pRequests.Columns.Add(Column("CurrBalance", "Balance"));
-            this.pRequests.Columns.Add(Column("WeeklyUsage", "Weekly Usage"));
-            this.pRequests.Columns.Add(Column("History", "Script"));
+            this.pRequests.Columns.Add(GridColumns.Text("PatientName", "Patient"));
+            this.pRequests.Columns.Add(GridColumns.Text("Medication", "Medication"));
+            this.pRequests.Columns.Add(GridColumns.Text("CurrBalance", "Balance"));
+            this.pRequests.Columns.Add(GridColumns.Text("WeeklyUsage", "Weekly Usage"));
+            this.pRequests.Columns.Add(GridColumns.Text("History", "Script"));
             this.pRequests.Dock = DockStyle.Fill;
             this.pRequests.Name = "pRequests";
             this.pRequests.ReadOnly = true;
@@ -200,11 +200,6 @@ namespace NorviDor.UserControls
             this.panel1.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.pRequests)).EndInit();
             this.ResumeLayout(false);
-        }
-
-        private static DataGridViewTextBoxColumn Column(string property, string header)
-        {
-            return new DataGridViewTextBoxColumn { DataPropertyName = property, HeaderText = header, Name = property };
         }
 
         #endregion

@@ -115,14 +115,14 @@ namespace NorviDor.UserControls
             this.pStock.AutoGenerateColumns = false;
             this.pStock.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
             this.pStock.BackgroundColor = Color.White;
-            this.pStock.Columns.Add(Column("cuiDrugName", "Medication"));
-            this.pStock.Columns.Add(Column("PackedTotal", "Total Packed"));
-            this.pStock.Columns.Add(Column("PackedToday", "Packed Today"));
-            this.pStock.Columns.Add(Column("Week1", "Week 1"));
-            this.pStock.Columns.Add(Column("Week2", "Week 2"));
-            this.pStock.Columns.Add(Column("Week3", "Week 3"));
-            this.pStock.Columns.Add(Column("Week4", "Week 4"));
-            this.pStock.Columns.Add(Column("RunningTotal4", "4 Weeks"));
+            this.pStock.Columns.Add(GridColumns.Text("cuiDrugName", "Medication"));
+            this.pStock.Columns.Add(GridColumns.Text("PackedTotal", "Total Packed"));
+            this.pStock.Columns.Add(GridColumns.Text("PackedToday", "Packed Today"));
+            this.pStock.Columns.Add(GridColumns.Text("Week1", "Week 1"));
+            this.pStock.Columns.Add(GridColumns.Text("Week2", "Week 2"));
+            this.pStock.Columns.Add(GridColumns.Text("Week3", "Week 3"));
+            this.pStock.Columns.Add(GridColumns.Text("Week4", "Week 4"));
+            this.pStock.Columns.Add(GridColumns.Text("RunningTotal4", "4 Weeks"));
             this.pStock.Dock = DockStyle.Fill;
             this.pStock.Name = "pStock";
             this.pStock.ReadOnly = true;
@@ -139,11 +139,6 @@ namespace NorviDor.UserControls
             this.panel1.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.pStock)).EndInit();
             this.ResumeLayout(false);
-        }
-
-        private static DataGridViewTextBoxColumn Column(string property, string header)
-        {
-            return new DataGridViewTextBoxColumn { DataPropertyName = property, HeaderText = header, Name = property };
         }
 
         #endregion
