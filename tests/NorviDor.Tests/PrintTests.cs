@@ -100,22 +100,30 @@ namespace NorviDor.Tests
             Assert.Contains("Metoprolol", text);
         }
 
-        [Fact]
-        public void FoilsPrintForAFacilityMadeInTheFacilityList()
+        /// <summary>The text of Reports → DAA Volume Report, as its viewer shows it.</summary>
+        private static string DAAVolumeReport()
         {
-            DateTime since = DateTime.UtcNow.AddSeconds(-1);
+            using (uDAAVolData daa = new uDAAVolData())
+            using (fmPreview preview = daa.CreatePreview())
+                return preview.Controls.OfType<CrystalReportViewer>().Single().Controls[0].Text;
+        }
+
+        /// <summary>Makes a facility in File → Facilities with the given packing, gives it two
+        /// patients with a prescription each and prints all their foils in Foils. Returns whether
+        /// Foils ticked "Add to DAA volume data".</summary>
+        private bool PrintFoilsOfAFacilityMadeInTheList(string code, string packing, int n)
+        {
             int facId;
             using (fmPPP main = ListScreen.MainWindow())
             using (var facilities = new uListFacility(main))
             {
-                var packing = (DataGridViewComboBoxColumn)facilities.Controls.OfType<DataGridView>().Single().Columns["cl_FREQ"];
-                Assert.Equal(new[] { "", "Weekly Unit-Dose PPAK", "Weekly Multi-Dose PPAK", "Monthly Unit-Dose PPAK", "Weekly Unit-Dose RPAK", "Weekly Multi-Dose RPAK", "Monthly Unit-Dose RPAK" },
-                    packing.Items.Cast<string>());
-                facId = ListScreen.AddRow(facilities, "CODE", "OAK", "NAME", "Oakwood House", "FREQ", "Weekly Multi-Dose RPAK");
+                var packings = (DataGridViewComboBoxColumn)facilities.Controls.OfType<DataGridView>().Single().Columns["cl_FREQ"];
+                Assert.Equal(new[] { "", "Weekly Unit-Dose PPAK", "Weekly Multi-Dose PPAK", "Monthly Unit-Dose PPAK", "Weekly Unit-Dose RPAK", "Weekly Multi-Dose RPAK", "Monthly Unit-Dose RPAK", "Spak" },
+                    packings.Items.Cast<string>());
+                facId = ListScreen.AddRow(facilities, "CODE", code, "NAME", "Oakwood House " + code, "FREQ", packing);
             }
             fmPPP.userSettings = db.Settings;
-            Assert.Equal(Consts.R_WEEKLY_MULTIDOSE, Facility.FindById(facId).Frequency);
-            int n = 510;
+            Assert.Equal(packing, Facility._freq(Facility.FindById(facId).Frequency));
             foreach (string last in new[] { "Hartley", "Pemberton" })
             {
                 n++;
@@ -136,12 +144,34 @@ namespace NorviDor.Tests
                 facilityBox.SelectedIndex = facilityBox.Items.Cast<Facility>().ToList().FindIndex(f => f.Id == facId);
                 ((CheckBox)screen.Controls.Find("ckSelectAll", true).Single()).Checked = true;
                 Click(screen, "bnPrint_Click");
+                return ((CheckBox)screen.Controls.Find("pAddToDAAVolData", true).Single()).Checked;
             }
+        }
+
+        [Fact]
+        public void FoilsPrintForAFacilityMadeInTheFacilityList()
+        {
+            DateTime since = DateTime.UtcNow.AddSeconds(-1);
+            Assert.False(PrintFoilsOfAFacilityMadeInTheList("OAK", "Weekly Multi-Dose RPAK", 510));
             string text = PrintedText(since, "Pemberton");
             Assert.Contains("Hartley", text);
             Assert.Contains("Digoxin", text);
             Assert.Contains("Pemberton", text);
             Assert.Contains("Warfarin", text);
+        }
+
+        /// <summary>A Spak (sachet) facility prints a sachet page per patient through its own
+        /// path and logs the print for the DAA Volume Report. (libgdiplus drops the text the Spak
+        /// layout draws in boxes, names among it; the table's header shows on each page.)</summary>
+        [Fact]
+        public void SpakFacilityPrintsSachetPagesAndLogsTheDAAVolume()
+        {
+            DateTime since = DateTime.UtcNow.AddSeconds(-1);
+            string daaBefore = DAAVolumeReport();
+            Assert.True(PrintFoilsOfAFacilityMadeInTheList("SPK", "Spak", 520));
+            string text = PrintedText(since, "Color/Shape/Marking");
+            Assert.Equal(2, text.Split(new[] { "Color/Shape/Marking" }, StringSplitOptions.None).Length - 1);
+            Assert.NotEqual(daaBefore, DAAVolumeReport());
         }
 
         [Fact]

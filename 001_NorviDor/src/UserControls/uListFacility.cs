@@ -18,10 +18,10 @@ namespace NorviDor.UserControls
     {
         fmPPP _fm;
 
-        /// <summary>The pack frequencies a facility packs in.</summary>
+        /// <summary>The pack frequencies a facility packs in, and Spak (sachets).</summary>
         private static readonly string[] Packings = {
             Consts.P_WEEKLY_UNITDOSE, Consts.P_WEEKLY_MULTIDOSE, Consts.P_MONTHLY_UNITDOSE,
-            Consts.R_WEEKLY_UNITDOSE, Consts.R_WEEKLY_MULTIDOSE, Consts.R_MONTHLY_UNITDOSE };
+            Consts.R_WEEKLY_UNITDOSE, Consts.R_WEEKLY_MULTIDOSE, Consts.R_MONTHLY_UNITDOSE, Consts.SPAK };
 
         public uListFacility(fmPPP fm)
             : base("Facility", "Name", "facilities",
