@@ -105,7 +105,7 @@ namespace NorviDor.Tests
         {
             using (uDAAVolData daa = new uDAAVolData())
             using (fmPreview preview = daa.CreatePreview())
-                return preview.Controls.OfType<CrystalReportViewer>().Single().Controls[0].Text;
+                return ReportScreenTests.ViewerText(preview);
         }
 
         /// <summary>Makes a facility in File → Facilities with the given packing, gives it two

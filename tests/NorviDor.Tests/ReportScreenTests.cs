@@ -23,7 +23,8 @@ namespace NorviDor.Tests
             fmPPP.userSettings = db.Settings;
         }
 
-        private static string ViewerText(Control c)
+        /// <summary>The text the CrystalDecisions stand-in's viewer shows for a report.</summary>
+        internal static string ViewerText(Control c)
         {
             CrystalReportViewer viewer = c.Controls.OfType<CrystalReportViewer>().Single();
             return viewer.Controls[0].Text;
