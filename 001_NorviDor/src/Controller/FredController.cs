@@ -77,7 +77,7 @@ namespace NorviDor.Controller
                             int _oldFredID = Utils.ToI(r, "SRXNO");
                             String _trxstat = Utils.ToZ(r, "SSTATUS");
                             DateTime _dispDate = Utils.ToDT(r, "SDISPDATE");
-                            double _qty = Convert.ToDouble(r["SQTY"]);
+                            double _qty = r.IsNull("SQTY") ? 0 : Convert.ToDouble(r["SQTY"]);
 
                             // The code is recorded before the drug lookup, so a code with no
                             // matching Drug is not tried again for later rows.
