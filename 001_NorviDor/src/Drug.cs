@@ -317,8 +317,8 @@ namespace NorviDor
             get
             {
                 // Reads are capped at 512 characters, though the stored value is not shortened.
-                // genname must not be null or this getter throws.
-                if (genname.Length > 512)
+                // A null genname is returned as null.
+                if (genname != null && genname.Length > 512)
                 {
                     return genname.Substring(0, 512);
                 }
@@ -766,7 +766,7 @@ namespace NorviDor
         public static Drug[] FindByStatus(string status)
         {
             return (Drug[])FindAll(typeof(Drug),
-                Expression.Eq("status", status));
+                Expression.Eq("Status", status));
         }
 
         public static Drug[] FindAll()
