@@ -286,9 +286,9 @@ namespace NorviDor
 
             // Days since PackingStartDate, taken modulo the cycle length, give today's position
             // inside the current cycle. If the start date is later than today, C# % keeps the
-            // sign, so the result is negative. Example: a weekly cycle started 10 days ago gives
-            // 10 % 7 = 3.
-            Reminder = (today - packingStartDate).Days % daysInCycle;
+            // sign, so the result is shifted back into the range 0 to daysInCycle - 1. Example: a
+            // weekly cycle started 10 days ago gives 10 % 7 = 3.
+            Reminder = ((today - packingStartDate).Days % daysInCycle + daysInCycle) % daysInCycle;
             // When today falls exactly on a cycle boundary, the next start is a whole cycle away,
             // not today. Example: 14 days after the start in a weekly cycle gives the start 7 days
             // from now.
@@ -685,7 +685,7 @@ namespace NorviDor
         public static FacilityData[] FindAllFacilityData()
         {
             // Returns only the list columns, so whole Facility rows are not loaded. Code, Name,
-            // Address and Suburb are converted with ToString without a null check.
+            // Address and Suburb are converted with Convert.ToString, so null becomes empty.
             SimpleQuery<Object[]> q = new SimpleQuery<Object[]>(typeof(Facility), "select f.Id,f.Code,f.Name,f.Address,f.Suburb, "  +
                                                                                    "f.Frequency from Facility f ");
             Object[][] res = q.Execute();
@@ -696,10 +696,10 @@ namespace NorviDor
             {
                 fd = new FacilityData();
                 fd.ID = (Int32)row[0];
-                fd.Code = row[1].ToString();
-                fd.Name = row[2].ToString();
-                fd.Address = row[3].ToString();
-                fd.Suburb = row[4].ToString();
+                fd.Code = Convert.ToString(row[1]);
+                fd.Name = Convert.ToString(row[2]);
+                fd.Address = Convert.ToString(row[3]);
+                fd.Suburb = Convert.ToString(row[4]);
                 if (row[5] != null)
                 {
                     // Frequency codes are turned into display text. Codes that are not recognised
@@ -833,22 +833,22 @@ namespace NorviDor
 
         /// <summary>
         /// Suburb, state and postcode are appended only when they are not blank. A null value among
-        /// them throws on Trim.
+        /// them is treated as blank.
         /// </summary>
         public string FullAddress
         {
             get
             {
                 string addr = address;
-                if (suburb.Trim().Length > 0)
+                if ((suburb ?? "").Trim().Length > 0)
                 {
                     addr = string.Format("{0}, {1}", addr,suburb);
                 }
-                if (state.Trim().Length > 0)
+                if ((state ?? "").Trim().Length > 0)
                 {
                     addr = string.Format("{0}, {1}", addr, state);
                 }
-                if (postcode.Trim().Length > 0)
+                if ((postcode ?? "").Trim().Length > 0)
                 {
                     addr = string.Format("{0}, {1}", addr, postcode);
                 }
