@@ -687,8 +687,6 @@ namespace NorviDor
 				{
 					if (_pres.Sinemet || _pres.Shortcourse || _pres.Warfarin || _pres.IsS8Drug || _pres.IsCytotoxic || _pres.PackType == NorviDor.Consts.PRN)
 						continue;
-					if (_pres.PackType == NorviDor.Consts.UNPACKED)
-						unpackedItem++; // These records are printed in seperate pack in case of Reprint Label Report
 				}
 				else
 				{
@@ -702,6 +700,9 @@ namespace NorviDor
 				if (timeslot == Timeslot.LUNCH && _pres.Dose2 <= 0) continue;
 				if (timeslot == Timeslot.DINNER && _pres.Dose3 <= 0) continue;
 				if (timeslot == Timeslot.BEDTIME && _pres.Dose4 <= 0) continue;
+
+				if (reportType == Printer.REPORT_INFO_TYPE.PATIENT_CHECKING_SHEET && _pres.PackType == NorviDor.Consts.UNPACKED)
+					unpackedItem++; // These records are printed in seperate pack in case of Reprint Label Report
 
 				if (results.Count == 0)
 				{
