@@ -224,7 +224,7 @@ namespace NorviDor.Forms
             int count = 0;
 
             // One try covers the whole loop. The first exception stops every remaining patient, is
-            // only logged, and the count of patients saved so far is still returned.
+            // logged, and is passed on to the caller.
             try
             {
                 // Facility and Patient
@@ -352,6 +352,7 @@ namespace NorviDor.Forms
             catch (Exception bex)
             {
                 logger.Error(bex.Message);
+                throw;
             }
 
             return count;

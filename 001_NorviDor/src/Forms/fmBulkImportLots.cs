@@ -160,6 +160,7 @@ namespace NorviDor.Forms
             catch (Exception ex)
             {
                 logger.Error(ex.Message);
+                throw;
             }
             return count;
         }
