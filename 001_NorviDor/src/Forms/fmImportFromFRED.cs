@@ -164,7 +164,7 @@ namespace NorviDor.Forms
 
         private void bSearch_Click(object sender, EventArgs e)
         {
-            if (this.cbFacilities.SelectedIndex == -1) return;
+            if (this.cbFacilities.SelectedIndex == -1 || this.fredconn == null) return;
 
             try
             {
@@ -270,6 +270,11 @@ namespace NorviDor.Forms
         private bool checkNursingCode(Facility facility)
         {
             bool result = false;
+
+            if (this.fredconn == null || this.fredconn.State != ConnectionState.Open)
+            {
+                return result;
+            }
 
             String SQL = "SELECT NCODE, NNAME, NADDRESS, NSUBURB, NPHONE, NFAX, NTIMESLOT1, NTIMESLOT2, NTIMESLOT3, NTIMESLOT4 from NURSING WHERE NCODE = ?";
             OleDbCommand oconn = fredconn.CreateCommand();
