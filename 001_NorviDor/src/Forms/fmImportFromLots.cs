@@ -476,6 +476,10 @@ namespace NorviDor.Forms
                             // exception reaches the catch in bImport_Click and stops the rest of
                             // the import.
                             LotsDrugMapping mapping = LotsDrugMapping.FindMapping(Convert.ToInt32(lsCode), lsAustr, lApnCode, lStrength);
+                            if (mapping != null)
+                            {
+                                d = (Drug)ActiveRecordBase.FindByPrimaryKey(typeof(Drug), Convert.ToInt32(mapping.FredDrugCode), false);
+                            }
                             if (mapping == null)
                             {
                                 String drugName = Utils.ToZ(r, "SDRUGDESC");
@@ -508,6 +512,7 @@ namespace NorviDor.Forms
                             {
                                 continue;
                             }
+                            codesOriginallyUsed.Add(d.Code);
                         }
                     }
                     else
@@ -795,7 +800,7 @@ namespace NorviDor.Forms
         /// </summary>
         private void pName_KeyUp(object sender, KeyEventArgs e)
         {
-            if (e.KeyCode == Keys.Enter)
+            if (e.KeyCode == Keys.Enter && bSearch.Enabled)
             {
                 bSearch_Click(null, null);
             }
