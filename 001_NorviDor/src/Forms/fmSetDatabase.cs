@@ -246,6 +246,7 @@ namespace NorviDor.Forms
 				if (configs.Pharmacies.Any(p => p.ID.Equals(pharmacyID, StringComparison.OrdinalIgnoreCase)))
 				{
 					MessageBox.Show($"The pharmacy ID: {pharmacyID} has been present, please cancel or rename it.", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+					btnSaveConfig.Enabled = true;
 					return;
 				}
 			}
