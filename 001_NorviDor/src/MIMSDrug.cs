@@ -9,6 +9,7 @@ namespace NorviDor
     /// Drug reference record with product, form, pack and strength codes, loaded through
     /// ActiveRecord.
     /// </summary>
+    [ActiveRecord]
     public class MIMSDrug : ActiveRecordBase
     {
         private int id;
@@ -178,37 +179,47 @@ namespace NorviDor
 " where productname || ' ' || nominalstrength || ' ' || strengthunitcode = @dname";
             NHibernate.ISession ss = ActiveRecordMediator.GetSessionFactoryHolder().CreateSession(typeof(ActiveRecordBase));
 
-            System.Data.IDbConnection conn = ss.Connection;
-            System.Data.IDbCommand comm = conn.CreateCommand();
-            comm.CommandText = query;
-            System.Data.IDbDataParameter nameParam = comm.CreateParameter();
-            nameParam.ParameterName = "@dname";
-            nameParam.DbType = System.Data.DbType.String;
-            nameParam.Value = (object)dname ?? DBNull.Value;
-            comm.Parameters.Add(nameParam);
-            System.Data.IDataReader dr = comm.ExecuteReader();
-            while (dr.Read())
+            System.Data.IDbConnection conn = null;
+            System.Data.IDbCommand comm = null;
+            System.Data.IDataReader dr = null;
+            try
             {
-                MIMSDrug sd = new MIMSDrug();
-                // Any null column makes these typed getters throw and ends the lookup with an
-                // exception.
-                sd.productcode = dr.GetString(0);
-                sd.mancode = dr.GetString(1);
-                sd.formcode = dr.GetInt32(2);
-                sd.packcode = dr.GetInt32(3);
-                sd.itemcode = dr.GetInt32(4);
-                sd.productname = dr.GetString(5);
-                sd.form = dr.GetString(6);
-                sd.nominalstrength = dr.GetString(7);
-                sd.strengthunitcode = dr.GetString(8);
-                sd.acsort = dr.GetInt32(9);
-                drugs.Add(sd);
+                conn = ss.Connection;
+                comm = conn.CreateCommand();
+                comm.CommandText = query;
+                System.Data.IDbDataParameter nameParam = comm.CreateParameter();
+                nameParam.ParameterName = "@dname";
+                nameParam.DbType = System.Data.DbType.String;
+                nameParam.Value = (object)dname ?? DBNull.Value;
+                comm.Parameters.Add(nameParam);
+                dr = comm.ExecuteReader();
+                while (dr.Read())
+                {
+                    MIMSDrug sd = new MIMSDrug();
+                    // Any null column makes these typed getters throw and ends the lookup with an
+                    // exception.
+                    sd.productcode = dr.GetString(0);
+                    sd.mancode = dr.GetString(1);
+                    sd.formcode = dr.GetInt32(2);
+                    sd.packcode = dr.GetInt32(3);
+                    sd.itemcode = dr.GetInt32(4);
+                    sd.productname = dr.GetString(5);
+                    sd.form = dr.GetString(6);
+                    sd.nominalstrength = dr.GetString(7);
+                    sd.strengthunitcode = dr.GetString(8);
+                    sd.acsort = dr.GetInt32(9);
+                    drugs.Add(sd);
+                }
             }
-            dr.Close();
-            comm.Dispose();
-            // Disposing the connection ends the session's connection; the session itself is never
-            // closed.
-            conn.Dispose();
+            finally
+            {
+                if (dr != null) dr.Close();
+                if (comm != null) comm.Dispose();
+                // Disposing the connection ends the session's connection; the session is then
+                // released as well.
+                if (conn != null) conn.Dispose();
+                ActiveRecordMediator.GetSessionFactoryHolder().ReleaseSession(ss);
+            }
             return drugs;
         }
     }
