@@ -155,11 +155,19 @@ namespace NorviDor
         {
             string sql = "delete from MedChangeHistory p where p.HIST_PATID =  " + p.Id;
             ISession ss = ActiveRecordMediator.GetSessionFactoryHolder().CreateSession(typeof(ActiveRecordBase));
-
-            System.Data.IDbConnection conn = ss.Connection;
-            System.Data.IDbCommand comm = conn.CreateCommand();
-            comm.CommandText = sql;
-            comm.ExecuteNonQuery();
+            try
+            {
+                System.Data.IDbConnection conn = ss.Connection;
+                using (System.Data.IDbCommand comm = conn.CreateCommand())
+                {
+                    comm.CommandText = sql;
+                    comm.ExecuteNonQuery();
+                }
+            }
+            finally
+            {
+                ActiveRecordMediator.GetSessionFactoryHolder().ReleaseSession(ss);
+            }
         }
 
         [Property("OLD_VALUE")]
