@@ -150,10 +150,9 @@ namespace NorviDor.Models
                 {
                     return flag;
                 }
-                string commandText = "delete from drug_group where group_name = @gname and group_id = @group_id";
+                string commandText = "delete from drug_group where group_id = @group_id";
                 IDbCommand command = conn.CreateCommand();
                 command.CommandText = commandText;
-                command.Parameters.Add(IDbUtils.CreateParameter(command, "@gname", groupName));
                 command.Parameters.Add(IDbUtils.CreateParameter(command, "@group_id", groupId));
                 command.ExecuteNonQuery();
                 // The same command object is reused for the insert, so the delete's parameters
@@ -184,10 +183,9 @@ namespace NorviDor.Models
             bool flag = false;
             try
             {
-                string commandText = "select data_version from drug_group where group_name = @gname and group_id = @groupId";
+                string commandText = "select data_version from drug_group where group_id = @groupId";
                 IDbCommand command = conn.CreateCommand();
                 command.CommandText = commandText;
-                command.Parameters.Add(IDbUtils.CreateParameter(command, "@gname", groupName));
                 command.Parameters.Add(IDbUtils.CreateParameter(command, "@groupId", groupId));
                 IDataReader reader = command.ExecuteReader();
                 if (reader.Read())
