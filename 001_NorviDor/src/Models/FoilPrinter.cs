@@ -10,8 +10,8 @@ namespace NorviDor.Models
     public class FoilPrinter
     {
         /// <summary>
-        /// A zero maxItem becomes 10 and then ignores the patient's own limit; a non-zero maxItem
-        /// is replaced by the patient's MaxItemPerBlister when that is positive.
+        /// A zero maxItem becomes 10; either way maxItem is replaced by the patient's
+        /// MaxItemPerBlister when that is positive.
         /// </summary>
         public static void prepareFoils(ref List<Foil> foils, Foil foil, Facility fac, int maxItem, bool printSelectedDrugOnly)
         {
@@ -19,7 +19,7 @@ namespace NorviDor.Models
             {
                 maxItem = 10;
             }
-            else if (foil.Patient.MaxItemPerBlister > 0)
+            if (foil.Patient.MaxItemPerBlister > 0)
             {
                 maxItem = foil.Patient.MaxItemPerBlister;
             }
@@ -306,7 +306,7 @@ namespace NorviDor.Models
         /// <summary>
         /// Returns the last foil in the list that shares at least one non-empty heading in the same
         /// position and holds a drug with the same three-character code. Empty headings never
-        /// match. Codes shorter than three characters make Substring throw.
+        /// match. Codes shorter than three characters never match.
         /// </summary>
         private static Foil findIfFoilWithSameHeadings(List<Foil> foils, string drugCode, string heading1, string heading2, string heading3, string heading4)
         {
@@ -320,7 +320,8 @@ namespace NorviDor.Models
                 {
                     foreach (Prescription p in f.Prescriptions)
                     {
-                        if (p.DrugCode.Substring(0,3) == drugCode.Substring(0,3))
+                        if (p.DrugCode.Length >= 3 && drugCode.Length >= 3 &&
+                            p.DrugCode.Substring(0,3) == drugCode.Substring(0,3))
                         {
                             foundFoil = f;
                             break;
