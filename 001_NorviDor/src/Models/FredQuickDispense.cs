@@ -44,8 +44,8 @@ namespace NorviDor.Models
         {
             //Open the drug file first
             OleDbConnection drugFileConn = GetConnection(FredDataPath);
-            // The drug-file connection is opened here but is never used again or closed in this
-            // method.
+            // The drug-file connection is opened here but is not used again; it is closed at the
+            // end of this method.
             drugFileConn.Open();
 
             OleDbConnection repeatConn = GetConnection(DoRptsPath);
@@ -113,6 +113,7 @@ namespace NorviDor.Models
             // This is reached only on success; an exception anywhere above leaves both connections
             // open.
             repeatConn.Close();
+            drugFileConn.Close();
         }
 
         // Reset the dinispensing printing mechanism, that is erase flags and settings
