@@ -45,16 +45,17 @@ namespace NorviDor.Models
         public void ProcessFoil(Foil foil, string packType)
         {
             // k counts which heading is tried next. It moves on only when it reaches a free
-            // column, so each free column is offered at most one heading, in order. A heading that
-            // is already present uses up its turn and leaves that column free.
+            // column, so headings are offered in order. A heading that is already present uses up
+            // its turn without taking the column, so the next heading can still take that column.
             int k = 1;
             int j;
 
             //构建动态时间列
             for (j = 0; j < labels.Length; j++)
             {
-                // With two labels already set, j=0 and j=1 are skipped, Heading1 is tried at j=2,
-                // Heading2 at j=3, and so on. Only four foil headings can be added on each call.
+                // With two labels already set, j=0 and j=1 are skipped and Heading1 is tried at j=2.
+                // If it takes that column, Heading2 is tried at j=3, otherwise also at j=2. Only
+                // four foil headings can be added on each call.
                 if (labels[j] == "" && k == 1)
                 {
                     if (isNewHeading(foil.Heading1))
@@ -63,7 +64,7 @@ namespace NorviDor.Models
                     }
                     k++;
                 }
-                else if (labels[j] == "" && k == 2)
+                if (labels[j] == "" && k == 2)
                 {
                     if (isNewHeading(foil.Heading2))
                     {
@@ -71,7 +72,7 @@ namespace NorviDor.Models
                     }
                     k++;
                 }
-                else if (labels[j] == "" && k == 3)
+                if (labels[j] == "" && k == 3)
                 {
                     if (isNewHeading(foil.Heading3))
                     {
@@ -79,7 +80,7 @@ namespace NorviDor.Models
                     }
                     k++;
                 }
-                else if (labels[j] == "" && k == 4)
+                if (labels[j] == "" && k == 4)
                 {
                     if (isNewHeading(foil.Heading4))
                     {
