@@ -56,6 +56,7 @@ namespace NorviDor.Models
                 byte[] img = CurrPatient.Photo;
                 System.IO.MemoryStream ms = new System.IO.MemoryStream();
                 ms.Write(img, 0, CurrPatient.Photo.Length);
+                ms.Position = 0;
                 var i = System.Drawing.Image.FromStream(ms);
                 // Scales the photo to 25.4 wide and keeps its aspect ratio. For example, a 254x300
                 // image gives a coefficient of 10 and is drawn 25.4 by 30.
