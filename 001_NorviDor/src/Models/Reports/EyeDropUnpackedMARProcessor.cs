@@ -57,6 +57,7 @@ namespace NorviDor.Models.Reports
             }
 
             dsMedProfile ds = new dsMedProfile();
+            bool rowsSkipped = false;
 
             // FlushAction.Never keeps this read-only pass from writing any lazy changes back to
             // the database.
@@ -151,6 +152,7 @@ namespace NorviDor.Models.Reports
                                 // A failure on one foil is logged and skipped, so the report still
                                 // prints with the remaining foils and patients.
                                 logger.Error(ex.Message);
+                                rowsSkipped = true;
                             }
                         }
                     }
@@ -161,6 +163,12 @@ namespace NorviDor.Models.Reports
                     // with whatever rows were loaded.
                     waitForm.Dispose();
                 }
+            }
+
+            if (rowsSkipped)
+            {
+                MessageBox.Show("Some medication rows could not be loaded and are missing from this report. See the log for details.",
+                    "Generating reports", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
 
             var previewForm = new Forms.fmPreview(new ReportConfig()
