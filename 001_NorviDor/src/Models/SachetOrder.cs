@@ -262,10 +262,19 @@ namespace NorviDor.Models
 
         internal static SachetOrder[] FindOrders(Facility fac, string ward, DateTime fromDate, DateTime toDate)
         {
-            // Only the pack start date range filters the results; fac and ward play no part in
-            // this query.
+            // The pack start date range filters the results, along with fac and ward when given.
+            Conjunction criteria = Restrictions.Conjunction();
+            criteria.Add(Restrictions.Between("PackStartDate", fromDate, toDate));
+            if (fac != null)
+            {
+                criteria.Add(Restrictions.Eq("Facility", fac));
+            }
+            if (!String.IsNullOrEmpty(ward))
+            {
+                criteria.Add(Restrictions.Eq("Ward", ward));
+            }
             return (SachetOrder[])FindAll(typeof(SachetOrder),
-                Restrictions.Between("PackStartDate", fromDate, toDate)
+                criteria
            );
         }
     }
