@@ -65,8 +65,8 @@ namespace NorviDor.Models
                 }
                 else
                 {
-                    // hasScriptChanged only ever returns false in the Fred path, so unflagged
-                    // scripts are not added here even when the row is updated.
+                    // hasScriptChanged returns true when the row's status or quantity is updated,
+                    // so those scripts are added here.
                     if (hasScriptChanged(st))
                     {
                         changedScripts.Add(st);
@@ -206,8 +206,8 @@ namespace NorviDor.Models
         }
 
         /// <summary>
-        /// Always returns false, so callers cannot tell from the result whether anything changed.
-        /// Changes show only through the saved status and quantities.
+        /// Returns true when the script is newly cancelled or its quantity has changed, after the
+        /// new status and quantities are saved.
         /// </summary>
         private bool hasScriptChangedInFred(UserSettings userSettings, ScriptTracking st)
         {
@@ -248,12 +248,14 @@ namespace NorviDor.Models
                         if (st.Status == ScriptTrackingStatus.New) // The old quantity for this script was 0
                         {
                             st.Status = ScriptTrackingStatus.Ceased; // This edge case isn't very important so it's ok if it's not newly cancelled but ceased instead
+                            bRet = true;
                             st.Quantity = 0;
                             st.NewQuantity = SQTY;
                         }
                         else if (st.Status == ScriptTrackingStatus.Active || st.Status == ScriptTrackingStatus.ScriptOwing)
                         {
                             st.Status = ScriptTrackingStatus.Cancelled;
+                            bRet = true;
                             st.NewQuantity = SQTY;
                         }
 
@@ -271,6 +273,7 @@ namespace NorviDor.Models
                             st.NewQuantity = SQTY;
                         }
                         st.Status = ScriptTrackingStatus.QuantityChanged;
+                        bRet = true;
                         st.SmartSave(); // Do nothing when nothing has changed
                     }
                 }
