@@ -361,7 +361,7 @@ namespace NorviDor.Models
                     }
                     else if (j == arr.Length - 1)
                     {
-                        if (i != j - 1)
+                        if (i < j)
                         {
                             QuickSortByDate(arr, i, j);
                         }
@@ -401,7 +401,7 @@ namespace NorviDor.Models
                     }
                     if (j == arr.Length - 1)
                     {
-                        if (i != j - 1)
+                        if (i < j)
                         {
                             QuickSortByTimeslot(arr, i, j);
                         }
