@@ -746,6 +746,7 @@ namespace NorviDor
             {
                 MemoryStream ms = new MemoryStream();
                 ms.Write(data, 0, data.Length);
+                ms.Position = 0;
                 Image img = Image.FromStream(ms);
                 ShapeObj so = new ShapeObj(keyname);
                 int index = shapes.IndexOf(so);
@@ -784,6 +785,7 @@ namespace NorviDor
             {
                 MemoryStream ms = new MemoryStream();
                 ms.Write(data, 0, data.Length);
+                ms.Position = 0;
                 Image img = Image.FromStream(ms);
                 float scale = ((float) img.Height) / height;
                 if ( img.Width > img.Height ) {
