@@ -701,9 +701,9 @@ namespace NorviDor.Objs
                         }
                         catch (Exception ex)
                         {
-                            // The row is skipped and its message is added to errorBuilder. The
-                            // message reaches the log only if a later flagged row of the same
-                            // patient writes the builder out.
+                            // The row is skipped, its message is written to the log and also
+                            // added to errorBuilder.
+                            writer.WriteLine(String.Format("Failed to import prescription for patient {0}, message: {1}", row["patientid"], ex.Message));
                             errorBuilder.Append(ex.Message);
                         }
                     }
