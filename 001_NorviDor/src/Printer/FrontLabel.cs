@@ -423,7 +423,7 @@ namespace NorviDor.Printer
                             else
                                 NGraphics.DrawString(g, points, "drug_name", "S'as: " + Utils.ToZ(p.SameAs, prt - 2), x, y + 3, Consts.FontSmall, Brushes.Red);
                             NGraphics.DrawString(g, points, "drug_name", p.Dir, x, y + 6);
-                            if (foil.Patient.Facility.IsPrintSameAsOnFrontLabel && p.SameAs != null)
+                            if (foil.Patient.Facility.IsPrintSameAsOnFrontLabel && !string.IsNullOrEmpty(p.SameAs))
                             {
                                 NGraphics.DrawString(g, points, "drug_name", p.SameAs, x, y + 9);
                             }
@@ -489,7 +489,7 @@ namespace NorviDor.Printer
                                 NGraphics.DrawString(g, points, "drug_dose", p.Dose3z, x + 12, y + rowcount * move_Y, fi, Brushes.Black);
                                 NGraphics.DrawString(g, points, "drug_dose", p.Dose4z, x + 18, y + rowcount * move_Y, fi, Brushes.Black);
                             }
-                            if (foil.Patient.Facility.IsPrintSameAsOnFrontLabel && p.SameAs != null)
+                            if (foil.Patient.Facility.IsPrintSameAsOnFrontLabel && !string.IsNullOrEmpty(p.SameAs))
                             {
                                 NGraphics.DrawString(g, points, "drug_colour", p.SameAs, x, y + rowcount * move_Y, fi, Brushes.Black);
                             }
@@ -552,7 +552,7 @@ namespace NorviDor.Printer
                             {
                                 NGraphics.DrawString(g, points, "drug_name", p.Dir, x, y + 6);
                             }
-                            if (foil.Patient.Facility.IsPrintSameAsOnFrontLabel && p.SameAs != null)
+                            if (foil.Patient.Facility.IsPrintSameAsOnFrontLabel && !string.IsNullOrEmpty(p.SameAs))
                             {
                                 NGraphics.DrawString(g, points, "drug_name", p.SameAs, x, y + 9);
                             }
@@ -592,7 +592,7 @@ namespace NorviDor.Printer
                                 NGraphics.DrawString(g, points, "drug_name", Utils.ToZ(p.DrugName, prt), x, y);
                             }
                             NGraphics.DrawString(g, points, "drug_name", p.Dir, x, y + 3);
-                            if (foil.Patient.Facility.IsPrintSameAsOnFrontLabel && p.SameAs != null)
+                            if (foil.Patient.Facility.IsPrintSameAsOnFrontLabel && !string.IsNullOrEmpty(p.SameAs))
                             {
                                 NGraphics.DrawString(g, points, "drug_name", p.SameAs, x, y + 6);
                             }
@@ -825,9 +825,8 @@ namespace NorviDor.Printer
             }
             if (rc == 0)
             {
-                // Only the other label's type is checked here. When this label is the second front
-                // label and the other is not, the comparison drops to the dosetime branches and
-                // does not return 1 directly.
+                // A second front label sorts after every other label of the same patient, whichever
+                // side of the comparison it is on.
                 if (f.FrontLabelType == Consts.SECOND_FRONT_LABEL)
                 {
                     if (FrontLabelType == Consts.SECOND_FRONT_LABEL)
@@ -838,6 +837,10 @@ namespace NorviDor.Printer
                     {
                         rc = -1;
                     }
+                }
+                else if (FrontLabelType == Consts.SECOND_FRONT_LABEL)
+                {
+                    rc = 1;
                 }
                 else if (f.dosetime > dosetime)
                 {
