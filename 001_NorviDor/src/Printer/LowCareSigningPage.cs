@@ -65,9 +65,9 @@ namespace NorviDor.Printer
 
             #region dose_time
             // All four dose-time blocks hang off the y of the "lc_drug_name" point, spaced 45
-            // apart; with starty 100 they start at 100, 145, 190 and 235.
+            // apart; they start at offsets 0, 45, 90 and 135 from that point.
             p = NGraphics.GetPoint("lc_drug_name", points);
-            int starty = System.Convert.ToInt32(p.Posy);
+            int starty = 0;
             int gapy = 45;
             printOneDoseTime(g, points, shapes, dose1, 4, starty);
             printOneDoseTime(g, points, shapes, dose2, 4, starty + gapy);
