@@ -267,8 +267,8 @@ namespace NorviDor
         }
 
         /// <summary>
-        /// Unlike the Firebird variant, the value is returned without placeholder substitution, so
-        /// any [CURDIR] reaches migration.config as is.
+        /// Like the Firebird variant, [CURDIR] and [MULTIUSER] are substituted before the value is
+        /// returned, so migration.config gets the same string the connection test used.
         /// </summary>
         public static string GetSQLConnectionString()
         {
@@ -285,6 +285,8 @@ namespace NorviDor
                 String value = node.Attributes["value"].Value;
                 if (key == "connection.connection_string")
                 {
+                    value = value.Replace("[CURDIR]", Application.StartupPath);
+                    value = value.Replace("[MULTIUSER]", "0");
                     rv = value;
                     break;
                 }
