@@ -217,6 +217,7 @@ namespace NorviDor.UserControls
             } else
             {
                 editMode = EDIT_MODE.EDIT_PMP;
+                popFoil();
                 ds = loadXml(xml);
                 setPMPUI();
 
@@ -295,6 +296,10 @@ namespace NorviDor.UserControls
             // so on. Deleted rows are skipped by RowId.
             foreach (DataRow r in dt.Rows)
             {
+                if (r.RowState == DataRowState.Deleted)
+                {
+                    continue;
+                }
                 rowId = Utils.ToI(r, "rowId");
                 if (rowId > maxId)
                 {
@@ -465,6 +470,8 @@ namespace NorviDor.UserControls
             DataTable dt = (DataTable)dvProfile.DataSource;
             dt.Rows.Clear();
             profileId = Guid.Empty;
+            editMode = EDIT_MODE.NEW_PMP;
+            popFoil();
 
             EditState = EDIT_STATE.CLEAN;
             setPMPUI();
@@ -654,6 +661,12 @@ namespace NorviDor.UserControls
         /// </summary>
         private void bPrint_Click(object sender, EventArgs e)
         {
+            if (editState == EDIT_STATE.DIRTY)
+            {
+                MessageBox.Show("Please save the profile before printing.", "Info", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
+
             if (!finalise())
             {
                 return;
