@@ -127,6 +127,9 @@ namespace NorviDor.UserControls {
                     data.AlreadyImported = balances != null && balances.Length > 0;
                 }
                 pResult.DataSource = list;
+            } catch (Exception ex) {
+                MessageBox.Show(ex.Message, "Error",
+                    MessageBoxButtons.OK, MessageBoxIcon.Error);
             } finally {
                 this.Cursor = Cursors.Default;
             }
@@ -164,7 +167,7 @@ namespace NorviDor.UserControls {
                         DialogResult result = MessageBox.Show(string.Format("{0} {1} has a balance of {2} for {3}.\n"
                             +"Click Yes to overwrite it, No to skip to next record or \nCancel this import totally.\n"+
                             "If you choose to overwrite, the new balance will be {4}",
-                            data.FirstName,data.LastName, data.CurrentBalance,data.DrugName,data.CurrentBalance),
+                            data.FirstName,data.LastName, balance.Balance,data.DrugName,data.CurrentBalance),
                             "Confirmation", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
                         if (result == DialogResult.Cancel) {
                             break;
