@@ -452,11 +452,15 @@ namespace NorviDor.UserControls
                                 h.DrugName = Utils.ToZ(drv.Row, "sdrugdesc");
                                 h.GenericName = Utils.ToZ(drv.Row, "saltdesc");
 
-                                d = new Drug(); //new drug -- add 
-                                d.Code = h.DrugCode;
-                                d.Name = h.DrugName;
-                                d.Genname = h.GenericName;
-                                d.SmartSave();
+                                d = Drug.FindByCode2(h.DrugCode);
+                                if (d == null)
+                                {
+                                    d = new Drug(); //new drug -- add 
+                                    d.Code = h.DrugCode;
+                                    d.Name = h.DrugName;
+                                    d.Genname = h.GenericName;
+                                    d.SmartSave();
+                                }
                             }
                             else
                             {
