@@ -123,18 +123,28 @@ namespace NorviDor.UserControls
                     }
                 }
 
+                object[][] sortedPatients;
                 if (isPackedFirst)
                 {
-                    dsLogReport.Patient.OrderByDescending(p => p.PackState).
+                    sortedPatients = dsLogReport.Patient.OrderByDescending(p => p.PackState).
                         ThenBy(p => p.FirstName).
-                        ThenBy(p => p.LastName);
+                        ThenBy(p => p.LastName).
+                        Select(p => p.ItemArray).ToArray();
                 }
                 else
                 {
-                    dsLogReport.Patient.OrderBy(p => p.PackState).
+                    sortedPatients = dsLogReport.Patient.OrderBy(p => p.PackState).
                         ThenBy(p => p.FirstName).
-                        ThenBy(p => p.LastName);
+                        ThenBy(p => p.LastName).
+                        Select(p => p.ItemArray).ToArray();
                 }
+                dsLogReport.EnforceConstraints = false;
+                dsLogReport.Patient.Clear();
+                foreach (var values in sortedPatients)
+                {
+                    dsLogReport.Patient.Rows.Add(values);
+                }
+                dsLogReport.EnforceConstraints = true;
 
                 this.Cursor = Cursors.Default;
                 crPatientOrderLog rpt = new crPatientOrderLog();
