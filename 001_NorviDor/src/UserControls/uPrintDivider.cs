@@ -61,8 +61,9 @@ namespace NorviDor.UserControls
 
         private void LoadPrinterSettings()
         {
-            _settings = PrinterSettingsObj.LoadPrinterSettings(PrintFormatType.DIVIDERLABEL);
-            cbPrinters.Text = _settings.PrinterName;
+            PrinterSettings loaded = PrinterSettingsObj.LoadPrinterSettings(PrintFormatType.DIVIDERLABEL);
+            cbPrinters.Text = loaded.PrinterName;
+            _settings = loaded;
         }
 
         private void loadPrinters()

@@ -105,8 +105,9 @@ namespace NorviDor.UserControls
         private void LoadPrinterSettings()
         {
             // The saved settings for the foil print format decide which printer is shown first.
-            _settings = PrinterSettingsObj.LoadPrinterSettings(PrintFormatType.FOIL);
-            cbPrinters.Text = _settings.PrinterName;
+            PrinterSettings loaded = PrinterSettingsObj.LoadPrinterSettings(PrintFormatType.FOIL);
+            cbPrinters.Text = loaded.PrinterName;
+            _settings = loaded;
         }
 
         private void loadLayout(string fname)

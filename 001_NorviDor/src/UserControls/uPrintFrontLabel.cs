@@ -114,8 +114,9 @@ namespace NorviDor.UserControls
         /// </summary>
         private void LoadPrinterSettings()
         {
-            _settings = PrinterSettingsObj.LoadPrinterSettings(PrintFormatType.FONTLABEL);
-            cbPrinters.Text = _settings.PrinterName;
+            PrinterSettings loaded = PrinterSettingsObj.LoadPrinterSettings(PrintFormatType.FONTLABEL);
+            cbPrinters.Text = loaded.PrinterName;
+            _settings = loaded;
         }
 
         /// <summary>

@@ -174,8 +174,9 @@ namespace NorviDor.UserControls
         private void LoadPrinterSettings()
         {
             // Restores the printer saved for signing sheets.
-            _settings = PrinterSettingsObj.LoadPrinterSettings(PrintFormatType.SIGNINGSHEET);
-            cbPrinters.Text = _settings.PrinterName;
+            PrinterSettings loaded = PrinterSettingsObj.LoadPrinterSettings(PrintFormatType.SIGNINGSHEET);
+            cbPrinters.Text = loaded.PrinterName;
+            _settings = loaded;
         }
 
         private void bnProperties_Click(object sender, EventArgs e)
