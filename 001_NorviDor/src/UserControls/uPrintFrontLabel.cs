@@ -254,14 +254,14 @@ namespace NorviDor.UserControls
                                         // Mar and 15 Mar. The values saved above are put back once
                                         // the patient is finished.
                                         pPackStartDate.Value = pPackStartDate.Value.AddDays(7);
-                                        pExpiryDate.Value = pExpiryDate.Value.AddDays(7);
+                                        pExpiryDate.Value = tmppExpiryDate.AddDays(7 * i);
                                     }
 
                                     // get unpacked drugs
                                     List<Prescription> unpacked = new List<Prescription>();
                                     // Unpacked items are gathered from the original foil. When the
-                                    // setting is on, they are attached to every label collected so
-                                    // far, not only to this patient's labels.
+                                    // setting is on, they are attached to the labels built from
+                                    // this foil.
                                     foreach (Prescription pres in foil.Prescriptions)
                                         if (pres.PackType == Consts.UNPACKED)
                                             unpacked.Add(pres);
@@ -313,7 +313,8 @@ namespace NorviDor.UserControls
                                     // add unpacked to each label
                                     if (NorviDor.fmPPP.userSettings.IsToPrintUnpackedItemInFrontLabel)
                                         foreach (FrontLabel ftLabel in ftLabels)
-                                            ftLabel.Unpacked = unpacked;
+                                            if (ftLabel.Foil == foil || foils.Contains(ftLabel.Foil))
+                                                ftLabel.Unpacked = unpacked;
                                 }
 
                                 processedFoils.Add(foil);
@@ -473,7 +474,7 @@ namespace NorviDor.UserControls
                         if (i > 0)
                         {
                             pPackStartDate.Value = pPackStartDate.Value.AddDays(7);
-                            pExpiryDate.Value = pExpiryDate.Value.AddDays(7);
+                            pExpiryDate.Value = tmppExpiryDate.AddDays(7 * i);
                         }
 
                         // get unpacked drugs
@@ -507,7 +508,8 @@ namespace NorviDor.UserControls
                         // add unpacked to each label
                         if (NorviDor.fmPPP.userSettings.IsToPrintUnpackedItemInFrontLabel)
                             foreach (FrontLabel ftLabel in ftLabels)
-                                ftLabel.Unpacked = unpacked;
+                                if (ftLabel.Foil == foil || foils.Contains(ftLabel.Foil))
+                                    ftLabel.Unpacked = unpacked;
                     }
                     // The dates are restored after all week passes for this patient, so every
                     // patient starts from the chosen pack start.
