@@ -262,6 +262,7 @@ namespace NorviDor.UserControls {
                 }
             }
 
+            int failedCount = 0;
             dsMedProfile ds = new dsMedProfile();
             using (new SessionScope(FlushAction.Never)) {
                 try {
@@ -272,8 +273,8 @@ namespace NorviDor.UserControls {
 
                     foreach (int patId in pats) {
                         // A failure for one patient is logged and skipped, so the report still
-                        // prints for the others; rows already added for that patient stay in the
-                        // dataset.
+                        // prints for the others; rows already added for that patient are removed
+                        // from the dataset.
                         try {
                             Patient pat = Patient.FindById(patId);
                             DataRow rowPat = dtPatients.NewRow();
@@ -406,12 +407,23 @@ namespace NorviDor.UserControls {
                             }
                         } catch (Exception ee) {
                             logger.Error(ee.Message);
+                            foreach (DataRow dr in dtMedProfiles.Select("PatId = " + patId)) {
+                                dtMedProfiles.Rows.Remove(dr);
+                            }
+                            foreach (DataRow dr in dtPatients.Select("PatId = " + patId)) {
+                                dtPatients.Rows.Remove(dr);
+                            }
+                            failedCount++;
                         }
                     }
                 } finally {
                     Cursor = Cursors.Default;
                     popup.Dispose();
                 }
+            }
+
+            if (failedCount > 0) {
+                MessageBox.Show(string.Format("The report could not be generated for {0} patient(s); they are left out of the preview.", failedCount), "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
 
             // The preview is opened even when no patients are checked, in which case the dataset
