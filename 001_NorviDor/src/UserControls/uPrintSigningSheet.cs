@@ -543,6 +543,7 @@ namespace NorviDor.UserControls
             // Only checked items are read. Duplicates depend on GetFoilsUsed.
             List<int> foilIds = SigningSheetPrinter.GetFoilsUsed(pPatients);
             dsMedProfile ds = new dsMedProfile();
+            List<int> patientIds = new List<int>();
 
             using (new SessionScope(FlushAction.Never))
             {
@@ -563,6 +564,11 @@ namespace NorviDor.UserControls
                             }
 
                             Patient patient = foil.Patient;
+                            if (!selectedReport.Is("xpBlankDoctorOrder") && patientIds.Contains(patient.Id))
+                            {
+                                continue;
+                            }
+                            patientIds.Add(patient.Id);
                             DataRow patientRow = patientTable.NewRow();
                             patientRow["PatId"] = patient.Id;
                             patientRow["FirstName"] = patient.Firstname;
@@ -957,8 +963,9 @@ namespace NorviDor.UserControls
                                     note.Append(prescription.DrugName);
                                     if (prescription.AltName != null && prescription.AltName != "")
                                     {
-                                        note.Append(" (" + prescription.AltName + "),  ");
+                                        note.Append(" (" + prescription.AltName + ")");
                                     }
+                                    note.Append(",  ");
                                     continue;
                                 }
 
@@ -975,10 +982,16 @@ namespace NorviDor.UserControls
                                 string noteText = note.ToString().Trim();
                                 if (noteText.Length > 1)
                                 {
-                                    // Only the most recently added patient row is updated. That is
-                                    // the current patient's row, because rows are added when the
-                                    // patient is first met.
+                                    // The row of the current patient is located by its id and
+                                    // updated.
                                     DataRow lastPatientRow = patientTable.Rows[patientTable.Rows.Count - 1];
+                                    foreach (DataRow row in patientTable.Rows)
+                                    {
+                                        if (Convert.ToString(row["PatId"]) == patient.Id.ToString())
+                                        {
+                                            lastPatientRow = row;
+                                        }
+                                    }
                                     // A patient with several foils gets one patient row. Notes
                                     // from later foils are appended to the existing text with a
                                     // comma separator.
@@ -1156,8 +1169,9 @@ namespace NorviDor.UserControls
                                     note.Append(prescription.DrugName);
                                     if (prescription.AltName != null && prescription.AltName != "")
                                     {
-                                        note.Append(" (" + prescription.AltName + ")  ");
+                                        note.Append(" (" + prescription.AltName + ")");
                                     }
+                                    note.Append("  ");
                                 }
 
                                 bool isSpecial = prescription.Shortcourse || prescription.Sinemet || prescription.Warfarin || prescription.Insulin || prescription.IsCytotoxic;
@@ -1318,10 +1332,12 @@ namespace NorviDor.UserControls
 
                                 if (patientTable.Rows.Count > 0)
                                 {
-                                    // Overwritten after every prescription. The last patient row
-                                    // ends up with the note text built so far for the current
-                                    // foil.
-                                    patientTable.Rows[patientTable.Rows.Count - 1]["additionalNote"] = note.ToString();
+                                    // Overwritten after every prescription. The current patient's
+                                    // row, found by its id, ends up with the note text built so
+                                    // far for the current foil.
+                                    foreach (DataRow row in patientTable.Rows)
+                                        if (Convert.ToString(row["PatId"]) == patient.Id.ToString())
+                                            row["additionalNote"] = note.ToString();
                                 }
                             }
                         }
