@@ -1856,6 +1856,7 @@ string pDeviceName, IntPtr pDevModeOutput, ref IntPtr pDevModeInput, int fMode);
                 finally
                 {
                     Cursor = Cursors.Default;
+                    if (accessCon != null) accessCon.Dispose();
                 }
 
                 fmPreview fm = new fmPreview(data, cbPrinters.Text);
