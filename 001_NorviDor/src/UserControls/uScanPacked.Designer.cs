@@ -904,7 +904,7 @@ namespace NorviDor.UserControls
             this.pMed3.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.CellSelect;
             this.pMed3.Size = new System.Drawing.Size(725, 171);
             this.pMed3.TabIndex = 3;
-            this.pMed3.CellContentClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.pMed3_CellClick);
+            this.pMed3.CellClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.pMed3_CellClick);
             this.pMed3.CellPainting += new System.Windows.Forms.DataGridViewCellPaintingEventHandler(this.pMed_CellPainting);
             // 
             // dataGridViewTextBoxColumn12

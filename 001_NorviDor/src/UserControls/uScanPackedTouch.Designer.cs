@@ -819,7 +819,7 @@ namespace NorviDor.UserControls
             this.pMed3.Size = new System.Drawing.Size(1116, 152);
             this.pMed3.TabIndex = 3;
             this.pMed3.CellPainting += new System.Windows.Forms.DataGridViewCellPaintingEventHandler(this.pMed_CellPainting);
-            this.pMed3.CellContentClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.pMed3_CellClick);
+            this.pMed3.CellClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.pMed3_CellClick);
             // 
             // panel1
             // 
