@@ -214,10 +214,11 @@ namespace NorviDor
                 // as shown.
                 MemoryStream ms = new MemoryStream();
                 ms.Write(drug.Image, 0, drug.Image.Length);
-                this._DrugPhoto = Image.FromStream(ms);
+                using (Image src = Image.FromStream(ms))
+                    this._DrugPhoto = new Bitmap(src);
 
-                // GDI+ usually needs the source stream for the life of an Image, so closing it
-                // here can affect later drawing of some formats.
+                // GDI+ needs the source stream for the life of an Image, so the photo is a copy
+                // and the stream can be closed here.
                 ms.Dispose();
 
                 return _DrugPhoto;

@@ -294,6 +294,9 @@ namespace NorviDor.UserControls
             else
                 list = (List<Prescription>) pMed3.DataSource;
 
+            if (list == null)
+                return;
+
             var l2 = new List<Prescription>();
 
             // The scan is wrapped in dashes so it only matches a whole entry in the dash-delimited
@@ -534,7 +537,9 @@ namespace NorviDor.UserControls
                         var ms = new MemoryStream();
                         ms.Write(patient.Photo, 0, patient.Photo.Length);
 
-                        var returnImage = Image.FromStream(ms);
+                        Image returnImage;
+                        using (var streamImage = Image.FromStream(ms))
+                            returnImage = new Bitmap(streamImage);
 
                         pPhoto.Image = returnImage;
                         ms.Dispose();
@@ -601,7 +606,8 @@ namespace NorviDor.UserControls
                                     {
                                         var ms = new MemoryStream();
                                         ms.Write(drug.Image, 0, drug.Image.Length);
-                                        r.DrugPhoto = Image.FromStream(ms);
+                                        using (var streamImage = Image.FromStream(ms))
+                                            r.DrugPhoto = new Bitmap(streamImage);
                                         ms.Dispose();
                                     }
                                 }
@@ -646,7 +652,8 @@ namespace NorviDor.UserControls
                                     {
                                         var ms = new MemoryStream();
                                         ms.Write(drug.Image, 0, drug.Image.Length);
-                                        r.DrugPhoto = Image.FromStream(ms);
+                                        using (var streamImage = Image.FromStream(ms))
+                                            r.DrugPhoto = new Bitmap(streamImage);
                                         ms.Dispose();
                                     }
                                 }
