@@ -340,6 +340,7 @@ namespace NorviDor.UserControls
                     dgv = (List<Prescription>)pMed3.DataSource;
                 }
 
+                if (dgv == null) return;
                 List<Prescription> matchedPrescriptions = new List<Prescription>();
                 foreach (Prescription dgvr in dgv)
                 {
@@ -578,8 +579,11 @@ namespace NorviDor.UserControls
                     {
                         var stream = new MemoryStream();
                         stream.Write(p.Photo, 0, p.Photo.Length);
-                        Image img = Image.FromStream(stream);
-                        pPhoto.Image = img;
+                        stream.Position = 0;
+                        using (Image img = Image.FromStream(stream))
+                        {
+                            pPhoto.Image = new Bitmap(img);
+                        }
                         stream.Dispose();
                     }
 
@@ -647,7 +651,11 @@ namespace NorviDor.UserControls
                                             {
                                                 var stream1 = new MemoryStream();
                                                 stream1.Write(drug.Image, 0, drug.Image.Length);
-                                                v.DrugPhoto = Image.FromStream(stream1);
+                                                stream1.Position = 0;
+                                                using (Image src = Image.FromStream(stream1))
+                                                {
+                                                    v.DrugPhoto = new Bitmap(src);
+                                                }
                                                 stream1.Dispose();
                                             }
                                         }
@@ -695,7 +703,11 @@ namespace NorviDor.UserControls
                                             {
                                                 var stream1 = new MemoryStream();
                                                 stream1.Write(drug.Image, 0, drug.Image.Length);
-                                                v.DrugPhoto = Image.FromStream(stream1);
+                                                stream1.Position = 0;
+                                                using (Image src = Image.FromStream(stream1))
+                                                {
+                                                    v.DrugPhoto = new Bitmap(src);
+                                                }
                                                 stream1.Dispose();
                                             }
                                         }
@@ -831,9 +843,8 @@ namespace NorviDor.UserControls
                         lvi.SubItems.Add("N/A");
                     }
                     pPacked.Items.Add(lvi);
-                    // "Y" is set on the clone stored in the list item, not on the grid row d, so
-                    // allDrugsConfirmed reads the grid rows' own SameAs values, not these.
-                    m.SameAs = "Y";
+                    // "Y" is set on the grid row d, whose SameAs value allDrugsConfirmed reads.
+                    d.SameAs = "Y";
                 }
             }
             pMed.Refresh();
@@ -857,12 +868,11 @@ namespace NorviDor.UserControls
                     pacphp.Dose4 == p.Dose4)
                 {
                     // When a unit-dose timeslot is selected, the same drug packed in a different
-                    // timeslot is not a duplicate. Because of the break, only the first matching
-                    // entry is examined, so a later entry for the same drug and timeslot is not
-                    // found.
+                    // timeslot is not a duplicate, and the search moves on to later entries for
+                    // the same drug.
                     if (pacphp.PackedTimeslot != pUnitDoseTimeslot.SelectedIndex && pUnitDoseTimeslot.SelectedIndex != -1)
                     {
-                        break;
+                        continue;
                     }
                     else
                     {
