@@ -129,6 +129,8 @@ namespace NorviDor.UserControls
         private void pSelectAll_CheckedChanged(object sender, EventArgs e)
         {
             List<ScriptTrackingViewRow> rows = (List<ScriptTrackingViewRow>)pResult.DataSource;
+            if (rows == null)
+                return;
             foreach (ScriptTrackingViewRow row in rows)
             {
                 if (row.IsNewCancelledOrChanged())
