@@ -171,9 +171,9 @@ namespace NorviDor
         {
             get
             {
-                // Year 1900 itself counts as unreverted both here and in HasReverted, because
-                // neither test includes it.
-                if (this.DateReverted.Year < 1900) { return "Revert"; }
+                // Year 1900 itself counts as unreverted both here and in HasReverted, so the
+                // two always agree.
+                if (this.DateReverted.Year <= 1900) { return "Revert"; }
                 else { return "N/A"; }
             }
         }

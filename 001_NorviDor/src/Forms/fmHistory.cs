@@ -92,8 +92,8 @@ namespace NorviDor.Forms
         }
 
         /// <summary>
-        /// The button reads from HasReverted: VPB_History.Revert shows N/A for the empty revert
-        /// date new rows get (year 1900).
+        /// The button reads from HasReverted, which agrees with VPB_History.Revert on the empty
+        /// revert date new rows get (year 1900).
         /// </summary>
         private void pHistory_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
         {
