@@ -835,7 +835,10 @@ namespace NorviDor
                     {
                         var ms = new System.IO.MemoryStream();
                         ms.Write(d.Image, 0, d.Image.Length);
-                        Image img = Image.FromStream(ms);
+                        ms.Position = 0;
+                        Image img;
+                        using (Image src = Image.FromStream(ms))
+                            img = new Bitmap(src);
                         ms.Close();
                         pPhoto.Image = img;
                     }
