@@ -418,7 +418,11 @@ Script.MultiDrugID = MultiDrug.MultiDrugID)
                             try {
                                 MemoryStream ms = new MemoryStream();
                                 ms.Write(t.Image, 0, t.Image.Length);
-                                Image i = Image.FromStream(ms);
+                                ms.Position = 0;
+                                Image i;
+                                using (Image src = Image.FromStream(ms)) {
+                                    i = new Bitmap(src);
+                                }
                                 ms.Close();
                                 pPhoto.Image = i;
                             }

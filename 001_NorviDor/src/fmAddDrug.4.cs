@@ -74,9 +74,11 @@ namespace NorviDor
 				{
 					System.IO.MemoryStream memoryStream = new System.IO.MemoryStream();
 					memoryStream.Write(drug.Image, 0, drug.Image.Length);
-					Image image = Image.FromStream(memoryStream);
-					// Image.FromStream needs its stream open for the image's lifetime, so closing
-					// it here risks errors when the image is later drawn.
+					Image image;
+					using (Image src = Image.FromStream(memoryStream))
+						image = new Bitmap(src);
+					// Image.FromStream needs its stream open for the image's lifetime, so the
+					// image is a copy and the stream can be closed here.
 					memoryStream.Close();
 					this.pPhoto.Image = image;
 				}
