@@ -408,6 +408,8 @@ namespace NorviDor
                 pFrequency.SelectedIndex = -1;
                 pNoStartDate.Checked = true;
                 pNoEndDate.Checked = true;
+                pDoNotCrush.Checked = false;
+                pS8Drug.Checked = false;
                 pSameAs.Text = "";
                 pCeased.Checked = false;
                 pNoSubstitution.Checked = false;
@@ -806,7 +808,12 @@ namespace NorviDor
                         {
                             MemoryStream ms = new MemoryStream();
                             ms.Write(d.Image, 0, d.Image.Length);
-                            Image img = Bitmap.FromStream(ms);
+                            ms.Position = 0;
+                            Image img;
+                            using (Image src = Bitmap.FromStream(ms))
+                            {
+                                img = new Bitmap(src);
+                            }
                             ms.Close();
                             pPhoto.Image = img;
                         }
