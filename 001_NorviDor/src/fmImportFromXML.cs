@@ -98,7 +98,11 @@ namespace NorviDor
         // table is rebuilt. Drugs that are new in this file therefore get no barcodes, because
         // ImportDrugAPN drops rows whose code has no drug.
         if (!pOnlyUpdateDrugAPN.Checked) {
-          Import(set, pUpdateWholeDrugFiles.Checked);
+          if (!Import(set, pUpdateWholeDrugFiles.Checked))
+          {
+            this.Dispose();
+            return;
+          }
         }
 
         // Import drug APN
@@ -338,7 +342,7 @@ namespace NorviDor
       catch (Exception ex)
       {
         MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
-
+        flag = false;
       }
       progress.Dispose();
       return flag;
@@ -409,6 +413,7 @@ namespace NorviDor
             {
 
               Ionic.Zip.ZipEntry zipItem = zip1[row.DrugPhotoName];
+              ms1.SetLength(0);
               zipItem.Extract(ms1);
               img = Image.FromStream(ms1);
               pictureBox1.Image = img;
@@ -423,8 +428,8 @@ namespace NorviDor
               a.HasPMPImg = 1;
               a.SmartSave();
               Application.DoEvents();
-              // The stream is cleared only on success. After a failure, the next entry is appended
-              // to the leftover bytes.
+              // The stream is cleared after each saved entry and again before each extraction, so
+              // leftover bytes from a skipped entry are never kept.
               ms1.SetLength(0);
             }
             catch { };
