@@ -324,6 +324,15 @@ namespace NorviDor
             }
             else
             {
+                if (isForcedShutdown)
+                {
+                    loginSuccessful = false;
+                    registrationtimer.Start();
+                    // Mono shows a maximized form after Load and fails on one closed in it.
+                    WindowState = FormWindowState.Normal;
+                    Close();
+                    return;
+                }
                 User systemUser = new User();
                 systemUser.UserName = Consts.SYSTEM_USER;
                 systemUser.ID = -1;
@@ -376,7 +385,10 @@ namespace NorviDor
             }
             catch (Exception exception)
             {
-                fmSplash.Dispose();
+                if (fmSplash != null)
+                {
+                    fmSplash.Dispose();
+                }
                 MessageBox.Show(exception.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 logger.Error(exception.Message);
             }
