@@ -203,7 +203,7 @@ namespace NorviDor
         private void tbSearch_Click(object sender, EventArgs e)
         {
             // Blank or whitespace-only input leaves the grid unchanged, as does a name with no
-            // match.
+            // match or an account the user may not see.
             if (txUserName.Text.Trim().Length == 0)
             {
                 return;
@@ -211,7 +211,7 @@ namespace NorviDor
             User u = User.FindByUserName(txUserName.Text.Trim());
 
 
-            if (u != null)
+            if (u != null && (Utils.CheckACL(fmPPP.userSettings.CurrentUser.Role, "accss-all-users") || u.ID == fmPPP.userSettings.CurrentUser.ID))
             {
 
                 DataTable tb = new DataTable();
