@@ -76,7 +76,7 @@ namespace Common
         {
             try
             {
-                this.WriteLine(1, "!!! Exception occurred !!!" + Environment.NewLine + e + Environment.NewLine, new object[0]);
+                this.WriteLine(1, "{0}", "!!! Exception occurred !!!" + Environment.NewLine + e + Environment.NewLine);
             }
             catch (Exception)
             {
