@@ -130,7 +130,10 @@ namespace Common
 
                 IDbDataAdapter adapter;
 
-                adapter = new System.Data.SqlClient.SqlDataAdapter();
+                if (conn is FbConnection)
+                    adapter = new FbDataAdapter();
+                else
+                    adapter = new System.Data.SqlClient.SqlDataAdapter();
 
                 adapter.SelectCommand = cmd;
                 DataSet set = new DataSet();
