@@ -56,9 +56,9 @@ namespace Common
             Dictionary<string, string> headers = new Dictionary<string, string>();
             headers.Add("authid", token);
 
-            // The query payload is placed into the URL as given and is also passed on as the body
+            // The query payload is escaped into the URL and is also passed on as the body
             // argument.
-            string url = string.Format("{0}/{1}/{2}?query={3}", host, dbName, collection, payload);
+            string url = string.Format("{0}/{1}/{2}?query={3}", host, dbName, collection, Uri.EscapeDataString(payload ?? string.Empty));
             string response = WebAPIHelper.WebAPIGET("", url, headers, payload, proxy, method);
 
             return response;
