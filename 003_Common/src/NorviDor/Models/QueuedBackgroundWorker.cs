@@ -38,7 +38,7 @@ namespace NorviDor.Models
                 if (workerCompleted != null)
                 {
                     // Called before the next item starts, so results arrive in queue order.
-                    workerCompleted(new WorkerResult<Tout>((Tout)args.Result, args.Error));
+                    workerCompleted(new WorkerResult<Tout>(args.Error == null ? (Tout)args.Result : default(Tout), args.Error));
                 }
                 // The finished item stays at the head until this point, which is why enqueuing
                 // while it runs does not start a second worker.
