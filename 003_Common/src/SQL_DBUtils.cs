@@ -26,7 +26,7 @@ namespace Common
         /// other mapped type takes its size from column 2 of the table structure.
         /// </summary>
         private static readonly string[] TypeWithoutSize =
-            new[] {"int", "smallint", "bit", "tinyint", "float", "timestamp", "image", "datetime", "text"};
+            new[] {"int", "smallint", "bit", "tinyint", "float", "timestamp", "image", "datetime", "text", "date"};
 
         /// <summary>
         /// For these tables a primary key column is emitted with identity(1,1), so the server
