@@ -72,7 +72,7 @@ namespace Common
             FileStream stream = null;
             try
             {
-                stream = new FileStream(fileName, FileMode.Open);
+                stream = new FileStream(fileName, FileMode.Open, FileAccess.Read);
                 MemoryStream destination = new MemoryStream();
                 stream.CopyTo(destination);
                 buffer = destination.ToArray();
