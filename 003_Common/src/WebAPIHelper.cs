@@ -47,11 +47,11 @@ namespace Common
                 var paramsStr = "";
                 foreach (var entry in header)
                 {
-                    paramsStr += "key: " + entry.Key + ", v: " + entry.Value + "; ";
+                    paramsStr += "key: " + entry.Key + "; ";
                 }
 
-                // The wrapper exception carries the URL and every header value, including any
-                // tokens, in its message, and the inner exception is not kept.
+                // The wrapper exception carries the URL and the header names in its message,
+                // and the inner exception is not kept.
                 throw new Exception("error: " + ex.Message + " | url: " + url + " | header: " + paramsStr);
             }
 
@@ -86,13 +86,13 @@ namespace Common
                 //Get body
                 //Convert body to byte
                 var paramBody = "";
-                // An empty body sends a POST with no content. Keys and values are joined without
-                // URL encoding, so '&' or '=' inside a value would split the field.
+                // An empty body sends a POST with no content. Keys and values are URL encoded
+                // before being joined.
                 if (body.Count > 0)
                 {
                     foreach (var entry in body)
                     {
-                        paramBody += entry.Key + "=" + entry.Value + "&";
+                        paramBody += WebUtility.UrlEncode(entry.Key) + "=" + WebUtility.UrlEncode(entry.Value) + "&";
                     }
                     //remove last char &
                     paramBody = paramBody.Substring(0, paramBody.Length - 1);
@@ -117,7 +117,7 @@ namespace Common
                 var paramsStr = "";
                 foreach (var entry in header)
                 {
-                    paramsStr += "key: " + entry.Key + ", v: " + entry.Value + "; ";
+                    paramsStr += "key: " + entry.Key + "; ";
                 }
 
                 throw new Exception("error: " + ex.Message + " | url: " + url + " | header: " + paramsStr);
@@ -140,9 +140,9 @@ namespace Common
 
             try
             {
-                // ASCII encoding replaces any non-ASCII characters with '?', and ContentLength is
+                // The body is encoded as UTF-8, and ContentLength is
                 // taken from this byte count.
-                var byteArray = System.Text.Encoding.ASCII.GetBytes(body);
+                var byteArray = System.Text.Encoding.UTF8.GetBytes(body);
 
                 var request = (HttpWebRequest)WebRequest.Create(url);
                 request.Method = httpMethod;
@@ -240,8 +240,8 @@ namespace Common
 
             try
             {
-                // Encoded as ASCII like the POST overload, and no content type is set.
-                var byteArray = System.Text.Encoding.ASCII.GetBytes(body);
+                // Encoded as UTF-8 like the POST overload, and no content type is set.
+                var byteArray = System.Text.Encoding.UTF8.GetBytes(body);
 
                 var request = (HttpWebRequest)WebRequest.Create(url);
                 request.Method = httpMethod;
