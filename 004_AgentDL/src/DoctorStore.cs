@@ -35,10 +35,9 @@ DRFAXNO  C(50), DRMOBILE  C(50), DRPRESCTYP  C(50))";
             // The file check uses a relative path, so it depends on the process working directory.
             if (System.IO.File.Exists(filename))
             {
-                // When DOCTOR.DBF exists, the table is only emptied and no doctors are inserted.
+                // When DOCTOR.DBF exists, the table is emptied before the doctors are inserted.
                 TruncateTable();
             }
-            else
             {
 
                 // OLE DB binds "?" markers by position, so the parameters must be added in the
@@ -63,9 +62,9 @@ DRFAXNO, DRMOBILE, DRPRESCTYP) VALUES (
                 foreach (var doctor in doctors)
                 {
                     cmd.Parameters["DRCODE"].Value = doctor.Code;
-                    // FirstName goes to DRSNAME and LastName to DRFNAME.
-                    cmd.Parameters["DRSNAME"].Value = doctor.FirstName;
-                    cmd.Parameters["DRFNAME"].Value = doctor.LastName;
+                    // LastName goes to DRSNAME and FirstName to DRFNAME.
+                    cmd.Parameters["DRSNAME"].Value = doctor.LastName;
+                    cmd.Parameters["DRFNAME"].Value = doctor.FirstName;
                     cmd.Parameters["DRADDRESS"].Value = doctor.Address;
                     cmd.Parameters["DRPHONENO"].Value = doctor.PhoneNumber;
                     cmd.Parameters["DRFAXNO"].Value = doctor.FaxNumber;

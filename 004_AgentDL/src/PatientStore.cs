@@ -34,13 +34,12 @@ namespace Agent.DL
 
         public DLResponse Save(List<Patient> patients)
         {
-            // When PATIENT.DBF exists, the table is emptied and nothing is inserted.
+            // When PATIENT.DBF exists, the table is emptied before the patients are inserted.
             var filename = "PATIENT.DBF";
             if (System.IO.File.Exists(filename))
             {
                 TruncateTable();
             }
-            else
             {
                 // There are 22 columns and 22 "?" markers; the parameters below must match them in
                 // count and order.
