@@ -37,9 +37,11 @@ namespace Agent.DL
             // The shared command is reused on every call, so the old parameters must be cleared
             // first.
             cmd.Parameters.Clear();
-            // A null trimmed value is sent as an empty string instead of DBNull.
-            cmd.Parameters.AddWithValue("AUSTR", (object)Toolkit.Trim(script.AUSTR) ?? "");
-            cmd.Parameters.AddWithValue("APNCODE", (object)Toolkit.Trim(script.Barcode) ?? "");
+            // A null or empty trimmed value is sent as DBNull so it matches no row.
+            var austr = Toolkit.Trim(script.AUSTR);
+            var barcode = Toolkit.Trim(script.Barcode);
+            cmd.Parameters.AddWithValue("AUSTR", string.IsNullOrEmpty(austr) ? (object)DBNull.Value : austr);
+            cmd.Parameters.AddWithValue("APNCODE", string.IsNullOrEmpty(barcode) ? (object)DBNull.Value : barcode);
             var reader = cmd.ExecuteReader();
             while (reader.Read())
             {
