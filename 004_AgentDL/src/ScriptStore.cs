@@ -40,12 +40,11 @@ AUSTR C(20), BARCODE C(50)
         public DLResponse Save(List<Script> scripts, string SQLConnectionString)
         {
             var filename = "SCRIPT.DBF";
-            // When SCRIPT.DBF exists, the table is emptied and no scripts are inserted.
+            // When SCRIPT.DBF exists, the table is emptied before the scripts are inserted.
             if (System.IO.File.Exists(filename))
             {
                 TruncateTable();
             }
-            else
             {
                 // A separate connection to the master database is opened once and used for every
                 // script lookup.
@@ -103,8 +102,11 @@ AUSTR, BARCODE
                     cmd.Parameters["SSIGS"].Value = script.Direction1; 
                     cmd.Parameters["SSTATUS"].Value = script.Status; 
                     cmd.Parameters["SQTY"].Value = script.Qty; 
-                    // Repeat count goes into SMAXDISP; SRPTNO, SRPTRXNO and SDISPNO get no value
-                    // in this loop.
+                    // Repeat count goes into SMAXDISP; SRPTNO, SRPTRXNO and SDISPNO are written
+                    // blank in this loop.
+                    cmd.Parameters["SRPTNO"].Value = "";
+                    cmd.Parameters["SRPTRXNO"].Value = 0;
+                    cmd.Parameters["SDISPNO"].Value = 0;
                     cmd.Parameters["SMAXDISP"].Value = script.NumOfRepeats;
                     cmd.Parameters["STYPE"].Value = script.Type;
                     cmd.Parameters["SORIGRXNO"].Value = script.PreviousScriptNumber;
