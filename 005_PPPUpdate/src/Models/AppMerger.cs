@@ -81,6 +81,7 @@ namespace PPPUpdate.Models
             catch(Exception e)
             {
                 logger.Error(e.Message);
+                merged = false;
             }
             return merged;
         }
