@@ -772,8 +772,6 @@ namespace PPPUpdate
                         migration.CopyData(this);
                     }
                 }
-
-                bStartMigration.Enabled = true;
             }
             catch (Exception ex)
             {
@@ -781,6 +779,7 @@ namespace PPPUpdate
             }
             finally
             {
+                bStartMigration.Enabled = true;
                 timerDownloadMedicineFile.Start();
                 timer1.Start();
             }

@@ -60,6 +60,7 @@ namespace PPPUpdate.Models
             catch (Exception ex)
             {
                 logger.WriteException(ex);
+                throw;
             }
         }
         private void copyTableData(string tableName, FbConnection fbconn, SqlConnection sqlconn)
@@ -93,6 +94,7 @@ namespace PPPUpdate.Models
             catch (Exception ex)
             {
                 logger.WriteException(ex);
+                throw;
             }
         }
 
