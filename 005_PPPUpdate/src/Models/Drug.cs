@@ -38,6 +38,7 @@ namespace PPPUpdate.Models
                 var p0 = (System.Data.Common.DbParameter)cmd.CreateParameter();
                 p0.ParameterName = "@code"; p0.Value = drugcode; cmd.Parameters.Add(p0);
                 IDataReader rs = cmd.ExecuteReader();
+                try {
                 // Only the first matching row is read. If codes repeat, the drug that gets loaded
                 // depends on the order the database returns rows in.
                 if (rs.Read()) {
@@ -49,8 +50,10 @@ namespace PPPUpdate.Models
                     this.Id = rs.GetInt32(3);
                     result = false;
                 }
-                rs.Close();
-                rs.Dispose();
+                } finally {
+                    rs.Close();
+                    rs.Dispose();
+                }
                 cmd.Dispose();
             }
             catch (Exception ex)

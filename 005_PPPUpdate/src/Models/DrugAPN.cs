@@ -37,6 +37,7 @@ namespace PPPUpdate.Models
                 cmd.AddParameter("@code", drugcode);
                 cmd.AddParameter("@apn", apn);
                 IDataReader rs = cmd.ExecuteReader();
+                try {
                 if (rs.Read()) {
                     this.Code = rs.GetString(0);
                     this.APN = rs.GetString(1);
@@ -44,8 +45,10 @@ namespace PPPUpdate.Models
                     this.ID = rs.GetInt32(3);
                     result = false;
                 }
-                rs.Close();
-                rs.Dispose();
+                } finally {
+                    rs.Close();
+                    rs.Dispose();
+                }
                 cmd.Dispose();
             }
             catch (Exception ex)
