@@ -56,6 +56,7 @@ namespace PPPUpdate.Models
                 // on individual tables are caught inside the loop, so they do not stop the commit.
                 using (TransactionScope scope = new TransactionScope(TransactionScopeOption.Required, TimeSpan.FromMinutes(60)))
                 {
+                    sqlConn.EnlistTransaction(Transaction.Current);
                     foreach (DataRow tableNameInFB in tableNames.Rows)   // for all tables in FB
                     {
                         bar.Value += 1;
