@@ -196,23 +196,24 @@ namespace FredServices
             }
 
             OleDbCommand cmd = Utils.GetCommand(conn, @"update nursing set nname=?, naddress=?, nsuburb=?, npcode=?, nphone=?, nfax=?, ntimeslot1=?, ntimeslot2=?, ntimeslot3=?, ntimeslot4=?, ntimeslot5=?, ntimeslot6=?, ntimeslot7=?, ntimeslot8=? where ncode= ? ");
-            // Only the name is taken from fac. The address, phone, postcode and all eight time
-            // slots are overwritten with empty values or 0.
+            // The name and all eight time slots are taken from fac. The address, suburb,
+            // postcode, phone and fax keep their stored values.
+            dbFRED.nursingRow existing = GetFacilityRow(conn, fac.Code);
             cmd.Parameters.Add("nname", OleDbType.VarChar).Value = fac.Name;
-            cmd.Parameters.Add("naddress", OleDbType.VarChar).Value = "";
-            cmd.Parameters.Add("nsuburb", OleDbType.VarChar).Value = "";
-            cmd.Parameters.Add("npcode", OleDbType.Decimal).Value = 0;
-            cmd.Parameters.Add("nphone", OleDbType.VarChar).Value = "";
-            cmd.Parameters.Add("nfax", OleDbType.VarChar).Value = "";
+            cmd.Parameters.Add("naddress", OleDbType.VarChar).Value = existing != null ? existing["naddress"] : (object)"";
+            cmd.Parameters.Add("nsuburb", OleDbType.VarChar).Value = existing != null ? existing["nsuburb"] : (object)"";
+            cmd.Parameters.Add("npcode", OleDbType.Decimal).Value = existing != null ? existing["npcode"] : (object)0;
+            cmd.Parameters.Add("nphone", OleDbType.VarChar).Value = existing != null ? existing["nphone"] : (object)"";
+            cmd.Parameters.Add("nfax", OleDbType.VarChar).Value = existing != null ? existing["nfax"] : (object)"";
 
-            cmd.Parameters.Add("ntimeslot1", OleDbType.VarChar).Value = "";
-            cmd.Parameters.Add("ntimeslot2", OleDbType.VarChar).Value = "";
-            cmd.Parameters.Add("ntimeslot3", OleDbType.VarChar).Value = "";
-            cmd.Parameters.Add("ntimeslot4", OleDbType.VarChar).Value = "";
-            cmd.Parameters.Add("ntimeslot5", OleDbType.VarChar).Value = "";
-            cmd.Parameters.Add("ntimeslot6", OleDbType.VarChar).Value = "";
-            cmd.Parameters.Add("ntimeslot7", OleDbType.VarChar).Value = "";
-            cmd.Parameters.Add("ntimeslot8", OleDbType.VarChar).Value = "";
+            cmd.Parameters.Add("ntimeslot1", OleDbType.VarChar).Value = fac.TimeSlot1;
+            cmd.Parameters.Add("ntimeslot2", OleDbType.VarChar).Value = fac.TimeSlot2;
+            cmd.Parameters.Add("ntimeslot3", OleDbType.VarChar).Value = fac.TimeSlot3;
+            cmd.Parameters.Add("ntimeslot4", OleDbType.VarChar).Value = fac.TimeSlot4;
+            cmd.Parameters.Add("ntimeslot5", OleDbType.VarChar).Value = fac.TimeSlot5;
+            cmd.Parameters.Add("ntimeslot6", OleDbType.VarChar).Value = fac.TimeSlot6;
+            cmd.Parameters.Add("ntimeslot7", OleDbType.VarChar).Value = fac.TimeSlot7;
+            cmd.Parameters.Add("ntimeslot8", OleDbType.VarChar).Value = fac.TimeSlot8;
 
             cmd.Parameters.Add("ncode", OleDbType.VarChar).Value = fac.Code;
             cmd.ExecuteNonQuery();
