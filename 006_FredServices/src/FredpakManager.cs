@@ -70,9 +70,15 @@ namespace FredServices
                 // 0x76d is 1901. This date is used when no start date is given.
                 mRow.mstartdate = new DateTime(0x76d, 12, 30);
             }
-            // The end date is always set to 1901-12-30 here, even when the medication has an end
-            // date.
-            mRow.menddate = new DateTime(0x76d, 12, 30);
+            // The end date is set to 1901-12-30 here when the medication has no end date.
+            if (med.EndDate.HasValue)
+            {
+                mRow.menddate = med.EndDate.Value;
+            }
+            else
+            {
+                mRow.menddate = new DateTime(0x76d, 12, 30);
+            }
             mRow.mstatus = med.PackType;
             mRow.mfrequency = med.Frequency;
             mRow.mdosedays = med.Dosedays;
@@ -112,6 +118,21 @@ namespace FredServices
 
         private void copyMedData(hdMedication med, ref dbFRED.medRow mRow)
         {
+        }
+
+        private static bool slotHasTime(string slot, string time)
+        {
+            for (int i = slot.IndexOf(time); i >= 0; i = slot.IndexOf(time, i + 1))
+            {
+                int end = i + time.Length;
+                bool startOk = (i == 0) || !(char.IsDigit(slot[i - 1]) || slot[i - 1] == ':' || slot[i - 1] == '.');
+                bool endOk = (end >= slot.Length) || !(char.IsDigit(slot[end]) || slot[end] == ':' || slot[end] == '.');
+                if (startOk && endOk)
+                {
+                    return true;
+                }
+            }
+            return false;
         }
 
         /// <summary>
@@ -264,41 +285,45 @@ namespace FredServices
                             foreach (hdDose dose in list)
                             {
                                 // A dose can list several comma-separated times. Each time goes to
-                                // the first facility slot whose text contains it, checked in order
-                                // 1 to 8. Because the match is by substring, a short time such as
-                                // "8" can match an earlier slot. A later dose that hits the same
-                                // slot overwrites the earlier one.
-                                foreach (string str in dose.DoseTime.Split(new char[] { ',' }))
+                                // the first facility slot whose text contains it as a whole time,
+                                // checked in order 1 to 8. Empty pieces are skipped. A later dose
+                                // that hits the same slot overwrites the earlier one.
+                                foreach (string piece in dose.DoseTime.Split(new char[] { ',' }))
                                 {
-                                    if (facility.TimeSlot1.IndexOf(str) >= 0)
+                                    string str = piece.Trim();
+                                    if (str.Length == 0)
+                                    {
+                                        continue;
+                                    }
+                                    if (slotHasTime(facility.TimeSlot1, str))
                                     {
                                         mRow.mbeforeb = Convert.ToDecimal(dose.Dosage);
                                     }
-                                    else if (facility.TimeSlot2.IndexOf(str) >= 0)
+                                    else if (slotHasTime(facility.TimeSlot2, str))
                                     {
                                         mRow.mafterb = Convert.ToDecimal(dose.Dosage);
                                     }
-                                    else if (facility.TimeSlot3.IndexOf(str) >= 0)
+                                    else if (slotHasTime(facility.TimeSlot3, str))
                                     {
                                         mRow.mbeforel = Convert.ToDecimal(dose.Dosage);
                                     }
-                                    else if (facility.TimeSlot4.IndexOf(str) >= 0)
+                                    else if (slotHasTime(facility.TimeSlot4, str))
                                     {
                                         mRow.mafterl = Convert.ToDecimal(dose.Dosage);
                                     }
-                                    else if (facility.TimeSlot5.IndexOf(str) >= 0)
+                                    else if (slotHasTime(facility.TimeSlot5, str))
                                     {
                                         mRow.mbefored = Convert.ToDecimal(dose.Dosage);
                                     }
-                                    else if (facility.TimeSlot6.IndexOf(str) >= 0)
+                                    else if (slotHasTime(facility.TimeSlot6, str))
                                     {
                                         mRow.mafterd = Convert.ToDecimal(dose.Dosage);
                                     }
-                                    else if (facility.TimeSlot7.IndexOf(str) >= 0)
+                                    else if (slotHasTime(facility.TimeSlot7, str))
                                     {
                                         mRow.mbedtime = Convert.ToDecimal(dose.Dosage);
                                     }
-                                    else if (facility.TimeSlot8.IndexOf(str) >= 0)
+                                    else if (slotHasTime(facility.TimeSlot8, str))
                                     {
                                         mRow.matnight = Convert.ToDecimal(dose.Dosage);
                                     }
