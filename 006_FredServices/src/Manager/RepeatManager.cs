@@ -17,6 +17,7 @@ namespace FredServices.Manager
         private OleDbConnection conn;
         private List<int> processedScriptNumbers = new List<int>();
         private List<Repeat> repeats = new List<Repeat>();
+        private int chainStart;
 
         public RepeatManager(OleDbConnection _conn)
         {
@@ -32,6 +33,7 @@ namespace FredServices.Manager
         
             // Always adds the result. A chain that leads to a script number that does not exist
             // adds a blank Repeat.
+            chainStart = processedScriptNumbers.Count;
             Repeat latest = findLastRepeat(repeat);
             repeats.Add(latest);
         }
@@ -92,15 +94,15 @@ namespace FredServices.Manager
         }
 
         /// <summary>
-        /// Follows RepeatScriptNumber links until reaching a script that has no further link, and
-        /// marks each script as processed along the way.
+        /// Follows RepeatScriptNumber links until reaching a script that has no further link, or
+        /// whose link leads back into the current chain, and marks each script as processed along the way.
         /// </summary>
         private Repeat findLastRepeat(Repeat repeat)
         {
             processedScriptNumbers.Add(repeat.ScriptNumber);
-            // A link cycle ends because a blank Repeat has RepeatScriptNumber 0, but
-            // processedScriptNumbers does not stop a loop.
-            if (repeat.RepeatScriptNumber > 0) // this one is a repeat script
+            // A chain ends at a blank Repeat, which has RepeatScriptNumber 0, or at a link back
+            // to a script already visited in this chain.
+            if (repeat.RepeatScriptNumber > 0 && processedScriptNumbers.IndexOf(repeat.RepeatScriptNumber, chainStart) < 0) // this one is a repeat script
             {
                 repeat = getRepeat(repeat.RepeatScriptNumber);
                 return findLastRepeat(repeat);
