@@ -220,7 +220,8 @@ Sstatus as ScriptStatus, SRPTNO, s.srxdate
 
         /// <summary>
         /// For each existing row, it appends one new row for the first script of the same patient
-        /// whose generic code or drug code equals the row's generic code. Comparisons ignore case.
+        /// whose generic code or drug code equals the row's generic code, skipping scripts for the
+        /// row's own drug code. Comparisons ignore case.
         /// </summary>
         public void CheckNewScriptsWithSameGeneric(List<Script> scripts, DataTable tb)
         {
@@ -235,7 +236,7 @@ Sstatus as ScriptStatus, SRPTNO, s.srxdate
 
                 foreach (Script script in scripts)
                 {
-                    if (patientId == script.PatientId)
+                    if (patientId == script.PatientId && !script.DrugCode.Equals(drugCode, StringComparison.OrdinalIgnoreCase))
                     {
                         if (script.GenericCode.Equals(gCode, StringComparison.OrdinalIgnoreCase) || 
                             script.DrugCode.Equals(gCode, StringComparison.OrdinalIgnoreCase))
