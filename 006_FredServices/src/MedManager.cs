@@ -157,15 +157,15 @@ namespace FredServices
                 };
                 string str = reader.GetString(6);
                 int dayslot = 0;
-                // Each 'Y' calls SetDosedays with the next counter value. Because the counter only
-                // advances on 'Y', the positions of 'N' characters are lost: "NYNY" produces 0 and
-                // 1, not 1 and 3.
+                // Each 'Y' calls SetDosedays with its position in the string. The counter advances
+                // on every character, so "NYNY" produces 1 and 3.
                 foreach (char ch in str)
                 {
                     if (ch == 'Y')
                     {
-                        medication.SetDosedays(dayslot++);
+                        medication.SetDosedays(dayslot);
                     }
+                    dayslot++;
                 }
                 medication.Drug.Code = reader.GetString(7).Trim();
                 medication.Drug.TradeName = reader.GetString(8).Trim();
