@@ -174,9 +174,9 @@ namespace FredServices
             OleDbCommand cmd = Utils.GetCommand(conn, "select max(pnumber) from patient");
 
             OleDbDataReader rs = cmd.ExecuteReader();
-            if (rs.Read())
+            if (rs.Read() && !rs.IsDBNull(0))
             {
-                // On an empty table, max() gives null and Convert.ToInt32 of DBNull throws.
+                // On an empty table, max() gives null, and the stored option value is used as is.
                 optionnum = Convert.ToInt32(rs[0]) + 1;
             }
             rs.Close();
@@ -258,8 +258,8 @@ namespace FredServices
                 cmd.Parameters.Add("pstatus", OleDbType.VarChar).Value = patient.Status;
                 cmd.Parameters.Add("pbirthdate", OleDbType.Date).Value = patient.Dob;
                 cmd.Parameters.Add("pnursecode", OleDbType.VarChar).Value = patient.FacilityCode;
-                // Always clears paddress, which is the column that holds the photo file name.
-                cmd.Parameters.Add("paddress", OleDbType.VarChar).Value = "";
+                // paddress is the column that holds the photo file name.
+                cmd.Parameters.Add("paddress", OleDbType.VarChar).Value = patient.PhotoFileName ?? "";
                 cmd.Parameters.Add("proomno", OleDbType.VarChar).Value = patient.Room;
                 cmd.ExecuteNonQuery();
                 response.Message = "OK";
