@@ -136,6 +136,21 @@ namespace NorviDor.Tests
                 Assert.True(Utils.ConvertToDataSet(NorviDor.Objs.IOObj.GetFileData(path), ref set));
                 Assert.True((bool)Call(form, "Import", set, false));
                 Call(form, "ImportDrugAPN", set);
+
+                // A file the import fails on is reported as failed (after its error message), so
+                // the caller keeps it for another try.
+                DataSet broken = new DataSet();
+                broken.Tables.Add("drug").Columns.Add("code", typeof(string));
+                broken.Tables["drug"].Rows.Add("XMLD2");
+                var answer = new Timer { Interval = 200 };
+                answer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                        f.DialogResult = DialogResult.OK;
+                };
+                answer.Start();
+                Assert.False((bool)Call(form, "Import", broken, false));
+                answer.Dispose();
             }
             File.Delete(path);
 

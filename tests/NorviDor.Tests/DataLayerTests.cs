@@ -61,6 +61,31 @@ namespace NorviDor.Tests
             Assert.True(group.HasDrugCode("AB12"));
             Assert.False(group.HasDrugCode("ab12"));
             Assert.Equal("", new DrugGroup(conn, 8).GroupName);
+
+            // A newer header from a drug group file renames the group; an older one is ignored.
+            Assert.True(DrugGroup.UpdateDrugGroupHeader(conn, 9, "Sedatives", 1));
+            Assert.True(DrugGroup.UpdateDrugGroupHeader(conn, 9, "Hypnotics", 2));
+            Assert.False(DrugGroup.UpdateDrugGroupHeader(conn, 9, "Sleep aids", 1));
+            Assert.Equal("Hypnotics", new DrugGroup(conn, 9).GroupName);
+        }
+
+        [Fact]
+        public void APackingStartDateStillToComeIsTheNextPackingDate()
+        {
+            DateTime today = DateTime.Today;
+            var fac = new Facility { PackingStartDate = today.AddDays(3) };
+            PackingDateRange range = fac.CalculateDateRange(today, 7);
+            Assert.Equal(today.AddDays(3), range.FromDate);
+            Assert.Equal(today.AddDays(9), range.ToDate);
+        }
+
+        [Fact]
+        public void ADrugWithoutAGenericNameIsSavedAndReadBack()
+        {
+            new Drug { Code = "NOGEN", Name = "Nogenol 5mg" }.SmartSave();
+            Drug drug = Drug.FindByCode2("NOGEN");
+            Assert.Equal("Nogenol 5mg", drug.Name);
+            Assert.Null(drug.Genname);
         }
     }
 }

@@ -100,5 +100,25 @@ namespace NorviDor.Tests
                 Assert.True(box.Visible);
             }
         }
+
+        [Fact]
+        public void AUserWithoutTheAllUsersRightFindsOnlyTheirOwnAccount()
+        {
+            var role = new UserRole { RoleName = "Packer" };
+            role.SmartSave();
+            new RoleACL { Role = role, FormName = "uListUser", ControlName = "accss-all-users", AccessLevel = RoleACL.DISABLE, DateUpdate = DateTime.Now }.SmartSave();
+            var packer = new User { UserName = "packer", FirstName = "Pia", LastName = "Packer", Role = role, Status = true };
+            packer.SmartSave();
+
+            fmPPP.userSettings.CurrentUser = packer;
+            using (uListUser u = new uListUser(null))
+            {
+                var search = (ToolStripTextBox)typeof(uListUser).GetField("txUserName", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(u);
+                DataGridView grid = Find<DataGridView>(u, "dg");
+                search.Text = "admin";
+                Click(u, "tbSearch_Click");
+                Assert.Equal(new object[] { "packer" }, ((System.Data.DataTable)grid.DataSource).Rows.Cast<System.Data.DataRow>().Select(r => r["USER_NAME"]));
+            }
+        }
     }
 }

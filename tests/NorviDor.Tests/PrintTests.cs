@@ -160,6 +160,20 @@ namespace NorviDor.Tests
             Assert.Contains("Warfarin", text);
         }
 
+        [Fact]
+        public void FoilsKeepThePatientsItemsPerBlisterWhenNoMaximumIsChosen()
+        {
+            var fac = new Facility { Frequency = Consts.P_WEEKLY_MULTIDOSE };
+            var foil = new Foil { Patient = new Patient { Facility = fac, MaxItemPerBlister = 2 } };
+            foreach (string code in new[] { "B1", "B2", "B3" })
+            {
+                foil.Prescriptions.Add(new Prescription { DrugCode = code, PackType = Consts.PACKED, Dose1 = 1 });
+            }
+            var foils = new System.Collections.Generic.List<Foil>();
+            FoilPrinter.prepareFoils(ref foils, foil, fac, 0, false);
+            Assert.Equal(new[] { 2, 1 }, foils.Select(f => f.Prescriptions.Count));
+        }
+
         /// <summary>A Spak (sachet) facility prints a sachet page per patient through its own
         /// path and logs the print for the DAA Volume Report. (libgdiplus drops the text the Spak
         /// layout draws in boxes, names among it; the table's header shows on each page.)</summary>
