@@ -599,8 +599,8 @@ namespace NorviDor.Forms {
                         // the first two are read. A shorter file leaves both margins at 0.
                         if (lines.Length >= 8)
                         {
-                            adjLeftMarginInInch = Utils.ToI(lines[0]);
-                            adjTopMarginInInch = Utils.ToI(lines[1]);
+                            adjTopMarginInInch = Utils.ToI(lines[0]);
+                            adjLeftMarginInInch = Utils.ToI(lines[1]);
 
                             // Negative values are raised to 0, so the margin file can only push
                             // the print area right or down, never pull it past the report's own
@@ -611,9 +611,9 @@ namespace NorviDor.Forms {
                     }
 
                     // The margin file holds whole inches, and the factor of 96 turns them into the
-                    // units PageMargins takes. For example, lines "2" and "1" give a left margin
-                    // of 192 and a top margin of 96. Right and bottom stay at 0.
-                    rpt.PrintOptions.ApplyPageMargins(new PageMargins(adjTopMarginInInch * 96, adjLeftMarginInInch * 96, 0, 0));
+                    // units PageMargins takes. For example, lines "2" and "1" give a top margin
+                    // of 192 and a left margin of 96. Right and bottom stay at 0.
+                    rpt.PrintOptions.ApplyPageMargins(new PageMargins(adjLeftMarginInInch * 96, adjTopMarginInInch * 96, 0, 0));
 
                     if (fmPPP.userSettings.IsToUseAcrobatForPreview)
                         rpt.ExportToDisk(CrystalDecisions.Shared.ExportFormatType.PortableDocFormat, _filename);

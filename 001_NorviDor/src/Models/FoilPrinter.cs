@@ -113,12 +113,12 @@ namespace NorviDor.Models
                                 // special check for Monthly packing fregquency
                                 if (fac.Frequency[1].ToString() == Consts.MONTHLY)
                                 {
-                                    Foil mithlyFoil = new Foil();
-                                    foil.CloneHeadings(mithlyFoil);
-                                    mithlyFoil.Patient = foil.Patient;
-                                    mithlyFoil.Label = foil.Label;
-                                    mithlyFoil.Prescriptions.Add(presc);
-                                    foils.Add(mithlyFoil);
+                                    Foil monthlyFoil = new Foil();
+                                    foil.CloneHeadings(monthlyFoil);
+                                    monthlyFoil.Patient = foil.Patient;
+                                    monthlyFoil.Label = foil.Label;
+                                    monthlyFoil.Prescriptions.Add(presc);
+                                    foils.Add(monthlyFoil);
                                 }
                                 else
                                 {

@@ -273,9 +273,9 @@ namespace NorviDor.UserControls
                                         doPRN(ftLabels, foil, pat);
                                     else
                                     {
-                                        foreach (var foodto in foils)
+                                        foreach (var preparedFoil in foils)
                                         {
-                                            if (foodto.hasSinemetOrShourtcourseOrWarfarinOrS8Cytotoxic)
+                                            if (preparedFoil.hasSinemetOrShourtcourseOrWarfarinOrS8Cytotoxic)
                                             {
                                                 string ftrequency = pat.Facility.Frequency;
                                                 // The facility's frequency is switched to the weekly
@@ -288,7 +288,7 @@ namespace NorviDor.UserControls
                                                     pat.Facility.Frequency = Consts.P_WEEKLY_MULTIDOSE;
                                                 else
                                                     pat.Facility.Frequency = Consts.R_WEEKLY_MULTIDOSE;
-                                                doWeeklyMultidose(ftLabels, foodto, pat, i);
+                                                doWeeklyMultidose(ftLabels, preparedFoil, pat, i);
                                                 // This must run straight after doWeeklyMultidose. If
                                                 // the restore is skipped, the facility object keeps
                                                 // the multidose frequency for every later comparison
@@ -296,9 +296,9 @@ namespace NorviDor.UserControls
                                                 pat.Facility.Frequency = ftrequency;
                                             }
                                             else if (pat.Facility.Frequency == Consts.P_WEEKLY_MULTIDOSE || pat.Facility.Frequency == Consts.R_WEEKLY_MULTIDOSE)
-                                                doWeeklyMultidose(ftLabels, foodto, pat, i);
+                                                doWeeklyMultidose(ftLabels, preparedFoil, pat, i);
                                             else if (pat.Facility.Frequency == Consts.P_MONTHLY_UNITDOSE || pat.Facility.Frequency == Consts.R_MONTHLY_UNITDOSE)
-                                                doMonthlyUnitDose(ftLabels, foodto, pat, i);
+                                                doMonthlyUnitDose(ftLabels, preparedFoil, pat, i);
                                         }
 
                                         if (pat.Facility.Frequency == Consts.P_WEEKLY_UNITDOSE || pat.Facility.Frequency == Consts.R_WEEKLY_UNITDOSE)
@@ -486,9 +486,9 @@ namespace NorviDor.UserControls
                         Patient pat = foil.Patient;
                         pop.Label = pat.Fullname;
                         {
-                            foreach (var foodto in foils)
+                            foreach (var preparedFoil in foils)
                             {
-                                if (foodto.hasSinemetOrShourtcourseOrWarfarinOrS8Cytotoxic)
+                                if (preparedFoil.hasSinemetOrShourtcourseOrWarfarinOrS8Cytotoxic)
                                 {
                                     string ftrequency = pat.Facility.Frequency;
                                     // Frequencies that start with neither PPAK nor RPAK keep their
@@ -497,7 +497,7 @@ namespace NorviDor.UserControls
                                         pat.Facility.Frequency = Consts.P_WEEKLY_MULTIDOSE;
                                     else if (pat.Facility.Frequency.StartsWith(Consts.RPAK))
                                         pat.Facility.Frequency = Consts.R_WEEKLY_MULTIDOSE;
-                                    doWeeklyMultidose(ftLabels, foodto, pat, i);
+                                    doWeeklyMultidose(ftLabels, preparedFoil, pat, i);
                                     pat.Facility.Frequency = ftrequency;
                                 }
                             }

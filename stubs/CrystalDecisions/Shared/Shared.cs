@@ -11,7 +11,7 @@ namespace CrystalDecisions.Shared {
     public struct PageMargins {
         public int topMargin, leftMargin, rightMargin, bottomMargin;
 
-        public PageMargins(int topMargin, int leftMargin, int rightMargin, int bottomMargin) {
+        public PageMargins(int leftMargin, int topMargin, int rightMargin, int bottomMargin) {
             this.topMargin = topMargin;
             this.leftMargin = leftMargin;
             this.rightMargin = rightMargin;
