@@ -193,7 +193,7 @@ namespace NorviDor
             _d.Acsort = d.Acsort;
         }
 
-        private void zzzzz_createDrugs()
+        private void createDrugsFromMims()
         {
             List<string> keys = new List<string>();
             List<MIMSDrug> uniqueDrugs = new List<MIMSDrug>();
