@@ -4,7 +4,7 @@ namespace Common
 
     public class CommConsts
     {
-        public static DateTime EmptyDate = new DateTime(0x76c, 1, 1);
+        public static DateTime EmptyDate = new DateTime(1900, 1, 1);
     }
 
     public class Consts
@@ -99,7 +99,7 @@ namespace Common
 
         public class DefaultValue
         {
-            public static readonly DateTime EmptyDateTime = new DateTime(0x76c, 1, 1, 0, 0, 0);
+            public static readonly DateTime EmptyDateTime = new DateTime(1900, 1, 1, 0, 0, 0);
         }
     }
 

@@ -96,7 +96,7 @@ namespace Common
 
         public void WriteLine(string line)
         {
-            if ((this._logFileWriter != null) || this.CreateLogFile(0xf4240))
+            if ((this._logFileWriter != null) || this.CreateLogFile(1000000))
             {
                 this._logFileWriter.WriteLine(line);
                 this._logFileWriter.Flush();

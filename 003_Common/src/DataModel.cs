@@ -38,7 +38,7 @@ namespace Common
         public CybeLixConfig()
         {
             Random random = new Random(DateTime.Now.Millisecond);
-            this.TimeToDownloadMedicinefile = new DateTime(0x76c, 1, 1, 0, random.Next(0, 59), 0);
+            this.TimeToDownloadMedicinefile = new DateTime(1900, 1, 1, 0, random.Next(0, 59), 0);
             this.HideCeasedMedication = true;
             this.AccessPin = "00000000";
         }

@@ -66,7 +66,7 @@ namespace Common
 
     public static class FileUtils
     {
-        public static byte[] ReadFromFile(string fileName, int bufferSize = 0x400)
+        public static byte[] ReadFromFile(string fileName, int bufferSize = 1024)
         {
             byte[] buffer = null;
             FileStream stream = null;

@@ -67,8 +67,8 @@ namespace FredServices
             }
             else
             {
-                // 0x76d is 1901. This date is used when no start date is given.
-                mRow.mstartdate = new DateTime(0x76d, 12, 30);
+                // This date is used when no start date is given.
+                mRow.mstartdate = new DateTime(1901, 12, 30);
             }
             // The end date is set to 1901-12-30 here when the medication has no end date.
             if (med.EndDate.HasValue)
@@ -77,7 +77,7 @@ namespace FredServices
             }
             else
             {
-                mRow.menddate = new DateTime(0x76d, 12, 30);
+                mRow.menddate = new DateTime(1901, 12, 30);
             }
             mRow.mstatus = med.PackType;
             mRow.mfrequency = med.Frequency;
@@ -251,7 +251,7 @@ namespace FredServices
                         }
                         else
                         {
-                            mRow.mstartdate = new DateTime(0x76d, 12, 30);
+                            mRow.mstartdate = new DateTime(1901, 12, 30);
                         }
                         if (medication.EndDate.HasValue)
                         {
@@ -259,7 +259,7 @@ namespace FredServices
                         }
                         else
                         {
-                            mRow.menddate = new DateTime(0x76d, 12, 30);
+                            mRow.menddate = new DateTime(1901, 12, 30);
                         }
                         mRow.mfrequency = medication.Frequency;
                         mRow.mdosedays = medication.Dosedays;

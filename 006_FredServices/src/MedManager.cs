@@ -76,9 +76,9 @@ namespace FredServices
                 medication.Doses[2].Dosage = Convert.ToDouble(reader.GetDecimal(13));
                 medication.Doses[3].Dosage = Convert.ToDouble(reader.GetDecimal(14));
                 medication.Doses[4].Dosage = Convert.ToDouble(reader.GetDecimal(15));
-                medication.Doses[5].Dosage = Convert.ToDouble(reader.GetDecimal(0x10));
-                medication.Doses[6].Dosage = Convert.ToDouble(reader.GetDecimal(0x11));
-                medication.Doses[7].Dosage = Convert.ToDouble(reader.GetDecimal(0x12));
+                medication.Doses[5].Dosage = Convert.ToDouble(reader.GetDecimal(16));
+                medication.Doses[6].Dosage = Convert.ToDouble(reader.GetDecimal(17));
+                medication.Doses[7].Dosage = Convert.ToDouble(reader.GetDecimal(18));
             }
             reader.Close();
             reader.Dispose();
@@ -177,15 +177,15 @@ namespace FredServices
                 medication.Doses[3].Dosage = Convert.ToDouble(reader.GetDecimal(14));
                 medication.Doses[4].Dosage = Convert.ToDouble(reader.GetDecimal(15));
                 medication.Doses[5].Dosage = Convert.ToDouble(reader.GetDecimal(16));
-                medication.Doses[6].Dosage = Convert.ToDouble(reader.GetDecimal(0x11));
-                medication.Doses[7].Dosage = Convert.ToDouble(reader.GetDecimal(0x12));
-                if (reader.IsDBNull(0x13))
+                medication.Doses[6].Dosage = Convert.ToDouble(reader.GetDecimal(17));
+                medication.Doses[7].Dosage = Convert.ToDouble(reader.GetDecimal(18));
+                if (reader.IsDBNull(19))
                 {
                     medication.SignatureUID = "";
                 }
                 else
                 {
-                    medication.SignatureUID = reader.GetString(0x13);
+                    medication.SignatureUID = reader.GetString(19);
                 }
                 list.Add(medication);
             }
