@@ -265,7 +265,7 @@ namespace NorviDor
         /// Written as a side effect of CalculateDateRange. It is not mapped, so it is never
         /// persisted.
         /// </summary>
-        public int Reminder { get; set; }
+        public int Remainder { get; set; }
 
         /// <summary>
         /// Set by CalculateDateRange. It is the next cycle boundary before any LeadTime adjustment.
@@ -274,7 +274,7 @@ namespace NorviDor
 
         /// <summary>
         /// Works out the next packing period from PackingStartDate and the cycle length, skipping
-        /// any period too near to prepare within LeadTime. It also stores Reminder and
+        /// any period too near to prepare within LeadTime. It also stores Remainder and
         /// PotentialStartDate on this instance as side effects. daysInCycle must not be zero.
         /// </summary>
         public PackingDateRange CalculateDateRange(DateTime today, int daysInCycle)
@@ -288,19 +288,19 @@ namespace NorviDor
             // inside the current cycle. If the start date is later than today, C# % keeps the
             // sign, so the result is shifted back into the range 0 to daysInCycle - 1. Example: a
             // weekly cycle started 10 days ago gives 10 % 7 = 3.
-            Reminder = ((today - packingStartDate).Days % daysInCycle + daysInCycle) % daysInCycle;
+            Remainder = ((today - packingStartDate).Days % daysInCycle + daysInCycle) % daysInCycle;
             // When today falls exactly on a cycle boundary, the next start is a whole cycle away,
             // not today. Example: 14 days after the start in a weekly cycle gives the start 7 days
             // from now.
-            if (Reminder == 0)
+            if (Remainder == 0)
             {
                 PotentialStartDate = today.AddDays(daysInCycle);
             }
             else
             {
-                // Moves forward to the next cycle boundary. With the weekly example (Reminder 3),
+                // Moves forward to the next cycle boundary. With the weekly example (Remainder 3),
                 // that is today + 4.
-                PotentialStartDate = today.AddDays(daysInCycle - Reminder);
+                PotentialStartDate = today.AddDays(daysInCycle - Remainder);
             }
 
             // If the next boundary is closer than LeadTime, there are not enough days to pack for
