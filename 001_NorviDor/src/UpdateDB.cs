@@ -267,31 +267,12 @@ namespace NorviDor
         }
 
         /// <summary>
-        /// Like the Firebird variant, [CURDIR] and [MULTIUSER] are substituted before the value is
-        /// returned, so migration.config gets the same string the connection test used.
+        /// The same string as the Firebird variant, with [CURDIR] and [MULTIUSER] substituted, so
+        /// migration.config gets the same string the connection test used.
         /// </summary>
         public static string GetSQLConnectionString()
         {
-            string rv = "";
-
-            string dbxml = String.Format("{0}\\dbconfig.xml", Application.StartupPath);
-            string xml = System.IO.File.ReadAllText(dbxml);
-            XmlDocument myXmlDoc = new XmlDocument();
-            myXmlDoc.LoadXml(xml);
-            XmlNodeList nodes = myXmlDoc.DocumentElement.SelectNodes("//activerecord/config/add");
-            foreach (XmlNode node in nodes)
-            {
-                String key = node.Attributes["key"].Value;
-                String value = node.Attributes["value"].Value;
-                if (key == "connection.connection_string")
-                {
-                    value = value.Replace("[CURDIR]", Application.StartupPath);
-                    value = value.Replace("[MULTIUSER]", "0");
-                    rv = value;
-                    break;
-                }
-            }
-            return rv;
+            return GetFBConnectionString();
         }
 
         /// <summary>
