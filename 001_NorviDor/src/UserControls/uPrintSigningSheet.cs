@@ -984,26 +984,26 @@ namespace NorviDor.UserControls
                                 {
                                     // The row of the current patient is located by its id and
                                     // updated.
-                                    DataRow lastPatientRow = patientTable.Rows[patientTable.Rows.Count - 1];
+                                    DataRow currentPatientRow = patientTable.Rows[patientTable.Rows.Count - 1];
                                     foreach (DataRow row in patientTable.Rows)
                                     {
                                         if (Convert.ToString(row["PatId"]) == patient.Id.ToString())
                                         {
-                                            lastPatientRow = row;
+                                            currentPatientRow = row;
                                         }
                                     }
                                     // A patient with several foils gets one patient row. Notes
                                     // from later foils are appended to the existing text with a
                                     // comma separator.
-                                    if (lastPatientRow["additionalNote"] != DBNull.Value)
+                                    if (currentPatientRow["additionalNote"] != DBNull.Value)
                                     {
-                                        string additionalNote = (string)lastPatientRow["additionalNote"];
+                                        string additionalNote = (string)currentPatientRow["additionalNote"];
                                         additionalNote = string.Format("{0}, {1}", additionalNote, noteText.Substring(0, noteText.Length - 1));
-                                        lastPatientRow["additionalNote"] = additionalNote;
+                                        currentPatientRow["additionalNote"] = additionalNote;
                                     }
                                     else
                                     {
-                                        lastPatientRow["additionalNote"] = noteText.Substring(0, noteText.Length - 1);
+                                        currentPatientRow["additionalNote"] = noteText.Substring(0, noteText.Length - 1);
                                     }
                                 }
                             }
