@@ -41,6 +41,23 @@ namespace NorviDor.Tests
 
             EventLog[] events = EventLog.FindAll(DateTime.Now.AddMinutes(-5), DateTime.Now.AddMinutes(5));
             Assert.Contains(events, e => e.Note == "Facility checked" && e.Action == "CHECK");
+
+            // Logging for a user gives its connection back, so logging again attaches no more.
+            User admin = User.FindByUserName("admin");
+            EventUtils.Add(admin, "User checked", "USER", "CHECK");
+            int attachments = Attachments();
+            EventUtils.Add(admin, "User checked", "USER", "CHECK");
+            EventUtils.Add(admin, "User checked", "USER", "CHECK");
+            Assert.Equal(attachments, Attachments());
+        }
+
+        private static int Attachments()
+        {
+            using (var conn = new FirebirdSql.Data.FirebirdClient.FbConnection(UpdateDB.GetFBConnectionString() + ";Pooling=false"))
+            {
+                conn.Open();
+                return Convert.ToInt32(new FirebirdSql.Data.FirebirdClient.FbCommand("select count(*) from mon$attachments", conn).ExecuteScalar());
+            }
         }
 
         [Fact]

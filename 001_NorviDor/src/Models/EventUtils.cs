@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using Castle.ActiveRecord;
 using Common;
 using NHibernate;
 using NorviDor.Models;
@@ -40,12 +41,13 @@ namespace NorviDor.Models
 
         /// <summary>
         /// The user's ID is stored in the PATIENT_ID column, because the table has no user column.
-        /// Readers of the log cannot tell a user id from a patient id. This overload always uses a
-        /// fresh connection, never the current session.
+        /// Readers of the log cannot tell a user id from a patient id. This overload writes on the
+        /// current scope's session, or else on a session of its own that it releases afterwards.
         /// </summary>
         public static void Add(User user, String note, String category, String action)
         {
-		    IDbConnection conn = Utils.GetConnection();
+		    ISession session = ActiveRecordMediator.GetSessionFactoryHolder().CreateSession(typeof(ActiveRecordBase));
+		    IDbConnection conn = session.Connection;
 		    IDbCommand cmd = conn.CreateCommand();
 		    String sql = "INSERT INTO EVENT_LOG (EVENT_DATE, EVENT_NOTE, EVENT_CATEGORY, \r\n                EVENT_ACTION, PATIENT_ID, FACILITY_ID, FOIL_ID, PRES_ID ) \r\n                VALUES (@P1, @P2, @P3, @P4, @P5, @P6, @P7, @P8 )";
 		    cmd.CommandText = sql;
@@ -66,6 +68,7 @@ namespace NorviDor.Models
 		    cmd.Parameters.Add(IDbUtils.CreateParameter(cmd, "@P8", System.DBNull.Value));
 		    cmd.ExecuteNonQuery();
 		    cmd.Dispose();
+		    ActiveRecordMediator.GetSessionFactoryHolder().ReleaseSession(session);
 		}
 
         /// <summary>
@@ -73,7 +76,8 @@ namespace NorviDor.Models
         /// </summary>
         public static void Add(UserRole role, String note, String category, String action)
         {
-		    IDbConnection conn = Utils.GetConnection();
+		    ISession session = ActiveRecordMediator.GetSessionFactoryHolder().CreateSession(typeof(ActiveRecordBase));
+		    IDbConnection conn = session.Connection;
 		    IDbCommand cmd = conn.CreateCommand();
 		    String sql = "INSERT INTO EVENT_LOG (EVENT_DATE, EVENT_NOTE, EVENT_CATEGORY, \r\n                EVENT_ACTION, PATIENT_ID, FACILITY_ID, FOIL_ID, PRES_ID ) \r\n                VALUES (@P1, @P2, @P3, @P4, @P5, @P6, @P7, @P8 )";
 		    cmd.CommandText = sql;
@@ -94,6 +98,7 @@ namespace NorviDor.Models
 		    cmd.Parameters.Add(IDbUtils.CreateParameter(cmd, "@P8", System.DBNull.Value));
 		    cmd.ExecuteNonQuery();
 		    cmd.Dispose();
+		    ActiveRecordMediator.GetSessionFactoryHolder().ReleaseSession(session);
 		}
 
         /// <summary>
