@@ -517,7 +517,7 @@ namespace PPPUpdate
                         else
                         {
                             logger.Trace("failed to get file segment file={0}, count={1}/{2}", file.FileName, i, file.SegmentCount);
-                            break;
+                            return;
                         }
                         //sleep
                         System.Threading.Thread.Sleep(PPPUpdate.Properties.Settings.Default.TimeoutSecs * 1000);
@@ -676,24 +676,30 @@ namespace PPPUpdate
         private void timerDownloadMedicineFile_Tick(object sender, EventArgs e)
         {
             timerDownloadMedicineFile.Stop();
-            if (userSettings.CybeLixConfigurations.IsDueToDownloadMedicineFile(DateTime.Now))
+            try
             {
-                // Download
-                DownloadMedicineFile downloadedFile = new DownloadMedicineFile();
-                if (!downloadedFile.HasDownloaded(userSettings.CybeLixConfigurations, Utils.GetCompanyWorkingFolder()))
+                if (userSettings.CybeLixConfigurations.IsDueToDownloadMedicineFile(DateTime.Now))
                 {
-                    downloadedFile.Download(userSettings.CybeLixConfigurations, Utils.GetCompanyWorkingFolder());
-                }
+                    // Download
+                    DownloadMedicineFile downloadedFile = new DownloadMedicineFile();
+                    if (!downloadedFile.HasDownloaded(userSettings.CybeLixConfigurations, Utils.GetCompanyWorkingFolder()))
+                    {
+                        downloadedFile.Download(userSettings.CybeLixConfigurations, Utils.GetCompanyWorkingFolder());
+                    }
 
-                // Import Medicine File
-                ImportMedicineFile medicineFile = new ImportMedicineFile(userSettings.CybeLixConfigurations, Utils.GetCompanyWorkingFolder());
-                var databaseType = useFirebird ? DatabaseType.Firebird : DatabaseType.SQL;
-                if (!medicineFile.HasFileBeenUploaded(DBConnectionString, databaseType))
-                {
-                    medicineFile.Import(DBConnectionString, databaseType);
+                    // Import Medicine File
+                    ImportMedicineFile medicineFile = new ImportMedicineFile(userSettings.CybeLixConfigurations, Utils.GetCompanyWorkingFolder());
+                    var databaseType = useFirebird ? DatabaseType.Firebird : DatabaseType.SQL;
+                    if (!medicineFile.HasFileBeenUploaded(DBConnectionString, databaseType))
+                    {
+                        medicineFile.Import(DBConnectionString, databaseType);
+                    }
                 }
             }
-            timerDownloadMedicineFile.Start();
+            finally
+            {
+                timerDownloadMedicineFile.Start();
+            }
         }
 
         #region data migration

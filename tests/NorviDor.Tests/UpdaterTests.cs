@@ -113,6 +113,9 @@ namespace NorviDor.Tests
             string[] log = File.ReadAllLines(Path.Combine(data, settings.DownloadLogFileName));
             Assert.Equal(3, log.Length);
             Assert.StartsWith("002_002_Torlarix-setup.exe,Torlarix 2/2,", log[0]);
+
+            // NorviDor offers the downloaded update at its next start even when its update log cannot be read.
+            Assert.True(new NorviDor.Models.UpdateLog(Path.Combine(download, "Torlarix-setup.exe"), Path.Combine(db.Folder, "nolog"), "ppp_updatelog.sqlite").isNewUpdate);
         }
 
         [Fact]
@@ -129,7 +132,13 @@ namespace NorviDor.Tests
             {
                 using (fmUpdater form = openUpdater())
                 {
-                    typeof(fmUpdater).GetMethod("timerDownloadMedicineFile_Tick", Flags).Invoke(form, new object[] { null, EventArgs.Empty });
+                    MethodInfo tick = typeof(fmUpdater).GetMethod("timerDownloadMedicineFile_Tick", Flags);
+                    tick.Invoke(form, new object[] { null, EventArgs.Empty });
+
+                    // A tick whose import fails leaves the timer running for the next one.
+                    typeof(fmUpdater).GetField("DBConnectionString", Flags).SetValue(form, "database=localhost:/nowhere/none.fdb;user=SYSDBA;password=masterkey");
+                    Assert.Throws<TargetInvocationException>(() => tick.Invoke(form, new object[] { null, EventArgs.Empty }));
+                    Assert.True(((System.Windows.Forms.Timer)typeof(fmUpdater).GetField("timerDownloadMedicineFile", Flags).GetValue(form)).Enabled);
                 }
             }
             finally
@@ -150,6 +159,7 @@ namespace NorviDor.Tests
             Directory.CreateDirectory(folder);
             var download = new PPPUpdate.Models.DownloadMedicineFile();
             typeof(PPPUpdate.Models.DownloadMedicineFile).GetMethod("doWork", Flags).Invoke(download, new object[] { config, folder });
+            Assert.False(File.Exists(string.Format("{0}\\{1}", folder, config.MedicineFileName)));
 
             // The next tick creates the file again.
             File.Create(string.Format("{0}\\{1}", folder, config.MedicineFileName)).Dispose();

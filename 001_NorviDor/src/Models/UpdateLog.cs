@@ -30,8 +30,8 @@ namespace NorviDor.Models
         }
 
         /// <summary>
-        /// Returns false both when a matching row exists and when the query fails, so a missing
-        /// database or table hides every update.
+        /// Returns false when a matching row exists. When the query fails the file counts as new,
+        /// so a missing database or table does not hide an update.
         /// </summary>
         public bool isNewUpdate
         {
@@ -66,6 +66,7 @@ namespace NorviDor.Models
                 catch (Exception exc)
                 {
                     logger.Error(exc.Message);
+                    r = true;
                 }
                 
 

@@ -84,8 +84,10 @@ namespace PPPUpdate.Models
             catch (Exception ex)
             {
                 logger.Error(ex.Message);
-                // The local file is closed, so the next tick can create it again.
+                // The local file is closed and removed, so no partial file passes for a download
+                // and the next tick can create it again.
                 ds?.Close();
+                if (ds != null) File.Delete(ds.Name);
             }
         }
         public void Dispose()

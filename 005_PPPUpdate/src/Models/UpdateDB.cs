@@ -13,7 +13,7 @@ namespace PPPUpdate.Models
     /// <summary>
     /// Picks a database path in the constructor. With Firebird it only prepares a connection for
     /// Apply. Otherwise it starts SqlDeploy right away and leaves both connections unset, so a
-    /// later Apply call would dereference null.
+    /// later Apply call applies nothing and returns 0.
     /// </summary>
     public class UpdateDB
     {
@@ -235,9 +235,11 @@ namespace PPPUpdate.Models
             {
                 conn = sqlConn;
             }
-
-            // Throws when neither connection is set, which happens after the SQL Server
-            // constructor path.
+            else
+            {
+                // Neither connection is set after the SQL Server constructor path.
+                return 0;
+            }
             conn.Open();
 
             int result = 0;
