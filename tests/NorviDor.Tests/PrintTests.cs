@@ -109,9 +109,10 @@ namespace NorviDor.Tests
         }
 
         /// <summary>Makes a facility in File → Facilities with the given packing, gives it two
-        /// patients with a prescription each and prints all their foils in Foils. Returns whether
-        /// Foils ticked "Add to DAA volume data".</summary>
-        private bool PrintFoilsOfAFacilityMadeInTheList(string code, string packing, int n)
+        /// patients with a prescription each and prints all their foils in Foils, with PRN ticked
+        /// and PRN prescriptions of 2½ when asked. Returns whether Foils ticked "Add to DAA volume
+        /// data".</summary>
+        private bool PrintFoilsOfAFacilityMadeInTheList(string code, string packing, int n, bool prn = false)
         {
             int facId;
             using (fmPPP main = ListScreen.MainWindow())
@@ -133,7 +134,7 @@ namespace NorviDor.Tests
                     pat.CreateAndFlush();
                     var foil = new Foil { Id = n, Patient = pat, Label = "Morning", Heading1 = "Breakfast", Status = true };
                     foil.CreateAndFlush();
-                    new Prescription { Id = n * 10, Foil = foil, DrugCode = "D" + n, DrugName = last == "Hartley" ? "Digoxin 62.5mcg" : "Warfarin 1mg", Dir = "Take one daily", Dose1 = 1, PackType = Consts.PACKED,
+                    new Prescription { Id = n * 10, Foil = foil, DrugCode = "D" + n, DrugName = last == "Hartley" ? "Digoxin 62.5mcg" : "Warfarin 1mg", Dir = "Take one daily", Dose1 = prn ? 2.5 : 1, PackType = prn ? Consts.PRN : Consts.PACKED,
                         Mon = true, Tue = true, Wed = true, Thur = true, Fri = true, Sat = true, Sun = true }.CreateAndFlush();
                 }
             }
@@ -143,6 +144,7 @@ namespace NorviDor.Tests
                 ComboBox facilityBox = (ComboBox)screen.Controls.Find("cbFacilities", true).Single();
                 facilityBox.SelectedIndex = facilityBox.Items.Cast<Facility>().ToList().FindIndex(f => f.Id == facId);
                 ((CheckBox)screen.Controls.Find("ckSelectAll", true).Single()).Checked = true;
+                ((CheckBox)screen.Controls.Find("ckPRN", true).Single()).Checked = prn;
                 Click(screen, "bnPrint_Click");
                 return ((CheckBox)screen.Controls.Find("pAddToDAAVolData", true).Single()).Checked;
             }
@@ -186,6 +188,11 @@ namespace NorviDor.Tests
             string text = PrintedText(since, "Color/Shape/Marking");
             Assert.Equal(2, text.Split(new[] { "Color/Shape/Marking" }, StringSplitOptions.None).Length - 1);
             Assert.NotEqual(daaBefore, DAAVolumeReport());
+
+            // With PRN ticked, each PRN drug's sachet page lists that drug and its dose.
+            since = DateTime.UtcNow.AddSeconds(-1);
+            PrintFoilsOfAFacilityMadeInTheList("SPR", "Spak", 530, true);
+            Assert.Contains("2½", PrintedText(since, "2½"));
         }
 
         [Fact]

@@ -1009,7 +1009,7 @@ namespace NorviDor.UserControls
                                         {
                                             if (ckPRN.Checked)
                                             {
-                                                SpakPreparePRNBlisters(tbFoil, pat, foil);
+                                                SpakPreparePRNBlisters(tbFoil, pat, foil, i);
                                             }
                                             else
                                             {
@@ -1438,18 +1438,29 @@ namespace NorviDor.UserControls
             return 1;
         }
 
-        private void SpakPreparePRNBlisters(DataTable tbFoil, Patient pat, Foil foil)
+        private void SpakPreparePRNBlisters(DataTable tbFoil, Patient pat, Foil foil, int week)
         {
             string text1 = "";
             string text2 = "";
             string text3 = "";
             string text4 = "";
+            int drugcount = 0;
             foreach (Prescription p in foil.Prescriptions)
             {
                 if (p.hasExpiredOrCeased) continue;
                 if (p.PackType != Consts.PRN) continue;
                 if (pPrintSelectedDrugs.Checked && p.PrintIt == 0)
                     continue;
+                // As in doSpak and SpakPrepareMedHeader, special drugs and drugs with no day in
+                // the week get no medicine row, so they get no blister either.
+                if (p.Shortcourse || p.Warfarin || p.Sinemet || p.Insulin || p.IsS8Drug || p.IsCytotoxic)
+                    continue;
+                bool isEmpty = true;
+                for (int d = 1; d <= 7; d++)
+                {
+                    if (p.IsOnThisDay(pPackStartDate.Value.AddDays(d - 1))) isEmpty = false;
+                }
+                if (isEmpty) continue;
 
                 string drugname = p.DrugName;
                 if (Settings.Default.PrintGenericName)
@@ -1477,9 +1488,12 @@ namespace NorviDor.UserControls
                     foilRow[RowCaption4] = text1;
                 }
                 foilRow["PatId"] = pat.Id;
-                // The PRN foil key is patient * 10000 + foil * 100 + the current row count. For
-                // example, patient 12, foil 3 and 4 existing rows give 120304.
-                foilRow["FoilId"] = pat.Id * 10000 + foil.Id * 100 + tbFoil.Rows.Count;
+                // The PRN foil key is the one SpakPrepareMedHeader gives this drug's medicine row:
+                // (patient * 10000 + foil * 100 + the drug's place in the foil) * 10 + the 1-based
+                // week. For example, patient 12, foil 3, the first drug and week index 0 give
+                // 1203001. currWeek ties the row to its day labels, as in doSpak.
+                foilRow["FoilId"] = (pat.Id * 10000 + foil.Id * 100 + drugcount++) * 10 + week + 1;
+                foilRow["currWeek"] = pat.Id * 100 + week;
                 foilRow["FoilName"] = foil.Label;
                 foilRow["Heading1"] = "PRN";
                 foilRow["Heading2"] = "PRN";
