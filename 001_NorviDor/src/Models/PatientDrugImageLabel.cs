@@ -106,7 +106,7 @@ namespace NorviDor.Models
 
 
             g.DrawString("("+Foil.Label+")", dateFont, Brushes.Black,
-                      x + dY+lX+100, y+2);
+                      x + dY+lX+100, y+3);
 
             // Drugs go left to right, each lX further along. After the sixth drug the row drops 30
             // and the column resets to 1.

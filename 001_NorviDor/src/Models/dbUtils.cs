@@ -4,7 +4,7 @@ namespace NorviDor.Models
 {
 	/// <summary>
 	/// Helpers for the db_update_log table that tracks update scripts by file name. Every method
-	/// logs exceptions and swallows them, so callers never see a failure thrown.
+	/// but ExecuteStatement logs exceptions and swallows them.
 	/// </summary>
 	public class dbUtils
 	{
@@ -73,8 +73,8 @@ namespace NorviDor.Models
 		}
 
 		/// <summary>
-		/// Runs arbitrary SQL text with no parameters. Failures are only logged, so the caller
-		/// cannot tell whether the statement ran.
+		/// Runs arbitrary SQL text with no parameters. A failure is logged and thrown on, so the
+		/// caller cannot take a failed script for an applied one.
 		/// </summary>
 		internal static void ExecuteStatement(string sqlstmt, NHibernate.ISession iSession)
 		{
@@ -89,6 +89,7 @@ namespace NorviDor.Models
 			catch (Exception ex)
 			{
 				logger.Error(ex.Message);
+				throw;
 			}
 		}
 

@@ -35,8 +35,7 @@ namespace NorviDor.Models
 
         /// <summary>
         /// Returns every balance row ordered by pharmacy then patient number. Any failure
-        /// (connection, null column, type mismatch) is swallowed, so the caller gets the rows read
-        /// so far, possibly an empty list.
+        /// (connection, null column, type mismatch) is thrown on to the caller, which shows it.
         /// </summary>
         public static List<iCareData> LoadData(string connectionString)
         {
@@ -58,8 +57,8 @@ inner join Pharmacy p on b.pharmacyid = p.PharmacyId order by p.PharmacyName, b.
                 {
                     iCareData d = new iCareData();
                     d.PharmacyName = dr.GetString(0);
-                    // GetString and GetInt32 throw on NULL columns, which ends the read early
-                    // through the catch.
+                    // GetString and GetInt32 throw on NULL columns, which ends the read with that
+                    // error.
                     d.FredPatientId = dr.GetInt32(1);
                     d.CurrentBalance = dr.GetDecimal(2);
                     d.DrugCode = dr.GetString(3);
@@ -74,7 +73,7 @@ inner join Pharmacy p on b.pharmacyid = p.PharmacyId order by p.PharmacyName, b.
             }
             catch (System.Exception)
             {
-
+                throw;
             }
             return data;
 

@@ -729,9 +729,10 @@ namespace NorviDor.UserControls
                         }
                         catch (Exception ex)
                         {
-                            // A failing foil is logged and skipped, so the other patients still
-                            // print.
+                            // A failing foil is logged, shown and skipped, so the other patients
+                            // still print.
                             logger.Error(ex.Message);
+                            MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                         }
                     }
                 }
@@ -1030,6 +1031,7 @@ namespace NorviDor.UserControls
                         catch (Exception ex)
                         {
                             logger.Error(ex.Message);
+                            MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                         }
                     }
                 }
@@ -1344,6 +1346,7 @@ namespace NorviDor.UserControls
                         catch (Exception ex)
                         {
                             logger.Error(ex.Message);
+                            MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                         }
                     }
                 }
