@@ -42,12 +42,12 @@ namespace NorviDor.Tests
             EventLog[] events = EventLog.FindAll(DateTime.Now.AddMinutes(-5), DateTime.Now.AddMinutes(5));
             Assert.Contains(events, e => e.Note == "Facility checked" && e.Action == "CHECK");
 
-            // Logging for a user gives its connection back, so logging again attaches no more.
+            // Logging gives its connection back, so logging again attaches no more.
             User admin = User.FindByUserName("admin");
             EventUtils.Add(admin, "User checked", "USER", "CHECK");
             int attachments = Attachments();
             EventUtils.Add(admin, "User checked", "USER", "CHECK");
-            EventUtils.Add(admin, "User checked", "USER", "CHECK");
+            EventUtils.Add(fac, "Facility checked", "FACILITY", "CHECK");
             Assert.Equal(attachments, Attachments());
         }
 

@@ -104,7 +104,7 @@ namespace NorviDor.Models
         /// <summary>
         /// Uses the current NHibernate session's connection when there is one, so the row belongs
         /// to that session's transaction and is committed or rolled back with it. Without a
-        /// session, a separate connection from Utils is used.
+        /// scope, the session is one of its own and is released when the row is written.
         /// </summary>
         public static void Add(Patient patient, Facility facility, String note, 
             String category, String action, Foil foil, Prescription prescription)
@@ -167,6 +167,7 @@ namespace NorviDor.Models
 		    }
 		    cmd.ExecuteNonQuery();
 		    cmd.Dispose();
+		    ActiveRecordMediator.GetSessionFactoryHolder().ReleaseSession(session);
 		}
 	}
 }
